@@ -1,0 +1,650 @@
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+using System.Text;
+using System.Linq;
+
+
+namespace AssemblyCSharp {
+	/// <summary>
+	/// Text label that can show plain, rich, translated, counter-driven or digit-image text,
+	/// optionally sized to fit its content and drawn over a background.
+	/// </summary>
+	public class GUILabel : GUIComponent, IGUIStyleable, IWidthMeasurable {
+		private Rect mUnderlineRect;
+		private IGameDrawable mUnderline;
+		private string mUnderlineDrawableName;
+		private IGameDrawable mBackground;
+		private Rect mFinalPosition;
+		private Rect mFinalBackPosition;
+		private GameFontInfo mFontInfo;
+        
+        /// <summary>
+        /// Static flag that is never read here; LinkChanged reads
+        /// PrivotiaApplicationBase.ClearAllTermsSettings instead.
+        /// </summary>
+        public static bool ClearAllTerms = true;
+
+
+        public GUILabel(PrivotiaApplicationBase game, string name, string text, GameFontInfo info)
+			: this(game,name,text,info.FontName,info) 
+		{
+			mFontInfo = info;
+		}
+
+		public GUILabel(PrivotiaApplicationBase game, string name, string text, string fontName, GameFontInfo info)
+			: this(game, name, text, fontName, info.Size, info.color) {
+		}
+
+		private TextAnchor mAlignment = TextAnchor.MiddleCenter;
+		private TextAnchor mLayoutAlignment = TextAnchor.MiddleCenter;
+		private Color mBackColor = new Color (0, 0, 0, 0);
+
+		public GUILabel(PrivotiaApplicationBase game, string name, string text, string fontName, int fontSize,
+		                Color color) : base(name, game) {
+			TruncateAmount = 10;
+			mBackgroundDrawableName = game.Resources.SolidTexture.Name;
+			mFontName = fontName;
+			mFontSize = fontSize;
+			mText = text;
+			mColor = color;
+		}
+
+		public override string GUIType {
+            get { return "Label"; }
+		}
+
+		private string mText;
+		private string mFontName;
+		private int mFontSize;
+		protected GUIStyle mStyle;
+		private TextAnchor mInnerAlignment;
+		private Color mColor;
+		private bool mWidthWrap;
+		private bool mHeightWrap;
+        private bool mTruncated = false;
+
+        public bool Truncate { get; set; }
+        public int TruncateAmount { get; set; }
+
+
+
+		private IGameLanguageResourceLink __mLink;
+		/// <summary>
+		/// Setting the link unsubscribes from the old one and subscribes to the new one, and
+		/// applies the new text at once, so the label never keeps showing text from a stale link.
+		/// </summary>
+		private IGameLanguageResourceLink mLink {
+			get{
+				return __mLink;
+			} 
+			set{
+				if (__mLink != null){
+					__mLink.Changed -= new Action (LinkChanged);
+				}
+				__mLink = value;
+				if (__mLink != null){
+					LinkChanged ();
+					__mLink.Changed += new Action (LinkChanged);
+				}
+			}
+		}
+
+		private void LinkChanged ( )
+        {
+            // While the global clear flag is set, linked text is shown as empty rather than
+            // translated.
+            if (PrivotiaApplicationBase.ClearAllTermsSettings) {
+                InnerSetText(string.Empty);
+            }
+            else {
+
+                var text = mLink.Data;
+                
+                InnerSetText(text);
+            }
+		}
+
+		protected override void OnGUI () {
+			if (mModified) {
+				UpdateStyle ();
+			}
+			Color c;
+			c = GUI.color;
+
+			// Backgrounds with alpha at or below 0.1 are skipped altogether.
+			if (mBackColor.a > 0.1f) {
+				GUI.color = mBackColor * GUI.color;
+				if (mBackground != null) {
+					mBackground.Draw (mFinalBackPosition);
+				}
+				GUI.color = c;
+			}
+			if (mNumbers != null) {
+				this.DrawNumbers ();
+			} else {
+
+				// The selected colour is written into the shared style only for this draw call and
+				// restored afterwards, so it never leaks into measurement.
+				if(Selected && mFontInfo != null ){
+					mStyle.normal.textColor = mFontInfo.selectedColor;
+				}
+
+                if (mLayoutConfiguration != null) {
+                    // With a layout, the inner alignment is used only while drawing, and the style
+                    // keeps mAlignment for measuring and wrapping.
+                    mStyle.alignment = mInnerAlignment;
+                    GLRenderer.Label(mFinalPosition, mText, mStyle);
+                    mStyle.alignment = mAlignment;
+                }
+                else {
+                    GLRenderer.Label(mFinalPosition, mText, mStyle);
+                }
+
+				if(Selected && mFontInfo != null){
+					mStyle.normal.textColor = mFontInfo.color;
+				}
+			}
+
+			if (mUnderline != null) {
+				Color originalColor = GUI.color;
+				GUI.color = this.mColor;
+				mUnderline.Draw (mUnderlineRect);
+				GUI.color = originalColor;
+			}
+		}
+
+        public bool Selected { get; set; }
+
+        public bool ToUpper { get; set; }
+
+		/// <summary>
+		/// Digit images are laid out left to right at the text height. The centring offset uses
+		/// mTextSize.y, the height, as if it were the text width.
+		/// </summary>
+		private void DrawNumbers () {
+			float num = this.mTextSize.y;
+			float num2 = mFinalPosition.x;
+			TextAnchor textAnchor = (!(this.mLayoutConfiguration == null)) ? this.mInnerAlignment : this.mStyle.alignment;
+			if (textAnchor == TextAnchor.MiddleCenter) {
+				num2 += (this.mFinalPosition.width - this.mTextSize.y) * 0.5f;
+			} else if (textAnchor == TextAnchor.MiddleRight) {
+				num2 += this.mFinalPosition.width - this.mTextSize.y;
+			}
+			for (int i = 0; i < this.mText.Length; i++) {
+				char c = this.mText [i];
+				// Characters map to digits 0-9 at indices 0-9, a comma to 11, and anything else to
+				// 10, so the numbers array needs at least 12 entries.
+				int num3 = this.charToNumberIndex (c);
+				float width = GameCommon.GetWidthProportionalStrech (num, this.mNumberDrawables [num3]);
+				Rect position = new Rect (num2, this.mFinalPosition.y, width, num);
+				this.mNumberDrawables [num3].Draw (position);
+				num2 += width;
+			}
+		}
+
+		/// <summary>
+		/// Expects one drawable name per index from charToNumberIndex; the drawables are resolved
+		/// in UpdateStyle.
+		/// </summary>
+		public void SetAsNumbers (string[] numbers) {
+			this.mNumbers = numbers;
+			this.mNumberDrawables = new IGameDrawable[numbers.Length];
+			RequestLayout ();
+			getSize ();
+		}
+	
+		/// <summary>
+		/// The final text and background rectangles are shifted by the same delta as Position, so
+		/// no full relayout is needed.
+		/// </summary>
+		public override void Collapse (float x, float y) {
+			float num = x - this.Position.x;
+			float num2 = y - this.Position.y;
+			base.Collapse (x, y);
+			this.mFinalBackPosition.x = this.mFinalBackPosition.x + num;
+			this.mFinalBackPosition.y = this.mFinalBackPosition.y + num2;
+			this.mFinalPosition.x = this.mFinalPosition.x + num;
+			this.mFinalPosition.y = this.mFinalPosition.y + num2;
+		}
+
+		public void SetLayout(string name, bool mirror) {
+			this.SetLayout (name, mirror, this.mAlignment, this.mAlignment);
+		}
+
+		public override Rect ModifiedPosition {
+			get {
+				return this.mFinalBackPosition;
+			}
+		}
+
+		public void SetLayout(string name, bool mirror, TextAnchor layoutAlign, TextAnchor innerAlignment) {
+			this.mInnerAlignment = innerAlignment;
+			this.mLayoutAlignment = layoutAlign;
+			this.mLayoutMirror = mirror;
+			this.mLayoutConfiguration = Game.ResourceManager.GetLayoutByName (name);
+			this.UpdateStyle ();
+		}
+
+		public float MinWrapWidth { get; set;}
+
+		/// <summary>
+		/// Measures by setting the text temporarily and then restoring it. Assigning Text clears
+		/// any resource link, so a linked label loses its link.
+		/// </summary>
+		public Vector2 MessureLayout (string text) {
+			string text2 = this.Text;
+			this.Text = text;
+			Vector2 result = new Vector2 (this.ModifiedPosition.width, this.ModifiedPosition.height);
+			this.Text = text2;
+			return result;
+		}
+	
+		public float MessureHeight (string text, float width) {
+			this.UpdateStyle ();
+			return this.mStyle.CalcHeight (new GUIContent (text), width);
+		}
+
+		public virtual Vector2 MessureText (string text) {
+			this.UpdateStyle ();
+			return this.mStyle.CalcSize (new GUIContent (text));
+		}
+
+		public float MeasureWidth (float height) {
+			throw new NotSupportedException ();
+		}
+
+		private int charToNumberIndex (char c) {
+			int num = (int)c - 48;
+			if (num <= 9 && num >= 0) {
+				return num;
+			}
+			if (c == ',') {
+				return 11;
+			}
+			return 10;
+		}
+
+		/// <summary>
+		/// Digit mode gives the summed proportional widths and the largest height; plain text gives
+		/// the style's size. The result is stored in mTextSize only in digit mode.
+		/// </summary>
+		private Vector2 getSize () {
+			if (this.mNumberDrawables == null) {
+				return this.mStyle.CalcSize (new GUIContent (this.mText));
+			}
+			float num = 0f;
+			float num2 = 0f;
+			for (int i = 0; i < this.mText.Length; i++) {
+				char c = this.mText [i];
+				int num3 = this.charToNumberIndex (c);
+				float height = Game.ResourceManager.AdjustDimention (this.mNumberDrawables [num3].Height);
+				float widthProportionalStrech = GameCommon.GetWidthProportionalStrech (height, this.mNumberDrawables [num3]);
+				num += widthProportionalStrech;
+				num2 = Math.Max (height, num2);
+			}
+			return this.mTextSize = new Vector2 (num, num2);
+		}
+
+		/// <summary>
+		/// When width wrapping is on, the label grows to fit its content plus the layout padding
+		/// around "Label_Data" and keeps its anchored edge. The background rectangle is then the
+		/// result, and the text rectangle is inset from it.
+		/// </summary>
+		private void DoWidthWrap () {
+			this.mFinalPosition = this.Position;
+			float num = 0f;
+			float num2 = 0f;
+			float num3 = 0f;
+			float num4 = 0f;
+			if (this.mWidthWrap) {
+				Vector2 vector = this.getSize ();
+				if (this.mLayoutConfiguration != null) {
+					Rect configurationRect = this.mLayoutConfiguration.OriginalConfiguration.GetConfigurationRect ();
+					Rect originalPosition = this.mLayoutConfiguration.GetOriginalPosition ("Label_Data");
+					// Padding is the distance from the layout bounds to the original "Label_Data"
+					// rectangle; mirroring swaps the left and right sides.
+					num = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.yMin + originalPosition.yMin));
+					num2 = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.yMax - originalPosition.yMax));
+					if (this.mLayoutMirror) {
+						num4 = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.xMin + originalPosition.xMin));
+						num3 = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.xMax - originalPosition.xMax));
+					} else {
+						num3 = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.xMin + originalPosition.xMin));
+						num4 = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.xMax - originalPosition.xMax));
+					}
+				}
+				vector.x = Math.Max (vector.x, this.MinWrapWidth);
+				vector.x += num3 + num4;
+				float num5 = Game.ResourceManager.AdjustWidthDimention (this.mBackground.Width);
+				vector.y += num + num2;
+				// Sets a minimum width that keeps the background's aspect ratio. For example, a
+				// 100x40 background at a height of 60 needs a width of at least 150, after
+				// adjusting for the device.
+				num5 = vector.y * (num5 / this.mBackground.Height);
+				vector.x = Math.Max (vector.x, num5);
+				if (this.mStyle.alignment == TextAnchor.MiddleRight ||
+					this.mStyle.alignment == TextAnchor.UpperRight ||
+					this.mStyle.alignment == TextAnchor.LowerRight) {
+					float xMax = this.mFinalPosition.xMax;
+					this.mFinalPosition.width = vector.x;
+					this.mFinalPosition.x = xMax - this.mFinalPosition.width;
+				} else if (this.mStyle.alignment == TextAnchor.LowerCenter ||
+				          this.mStyle.alignment == TextAnchor.MiddleCenter ||
+				          this.mStyle.alignment == TextAnchor.UpperCenter) {
+					Vector2 center = this.mFinalPosition.center;
+					this.mFinalPosition.width = vector.x;
+					this.mFinalPosition.center = center;
+				} else {
+					float xMin = this.mFinalPosition.xMin;
+					this.mFinalPosition.width = vector.x;
+					this.mFinalPosition.x = xMin;
+				}
+				this.mFinalPosition.height = vector.y;
+				// UpperCenter keeps the top edge; every other layout alignment centres the label
+				// vertically in Position.
+				if (this.mLayoutAlignment == TextAnchor.UpperCenter) {
+					this.mFinalPosition.y = this.Position.y;
+				} else {
+					this.mFinalPosition.center = new Vector2 (this.mFinalPosition.center.x, this.Position.center.y);
+				}
+			}
+			mFinalBackPosition = mFinalPosition;
+			if (this.mLayoutConfiguration != null) {
+				if (this.mWidthWrap) {
+					this.mFinalPosition = GameCommon.Inset (this.mFinalBackPosition, num3, num, num4, num2);
+				} else {
+					this.mFinalPosition = this.mLayoutConfiguration.GetComponentPosition ("Label_Data", this.mFinalBackPosition,
+						this.mMatcher, null, this.mLayoutMirror);
+				}
+			}
+		}
+
+		public float AdjustedFontSize {
+			get {
+				if (this.mStyle == null) {
+					return (float)this.FontSize;
+				}
+				return (float)this.mStyle.fontSize;
+			}
+		}
+
+		public bool HeightWrap {
+			get {
+				return this.mHeightWrap;
+			}
+			set {
+				this.mHeightWrap = value;
+				this.mModified = true;
+			}
+		}
+
+		public bool WidthWrap {
+			get {
+				return this.mWidthWrap;
+			}
+			set {
+				this.mWidthWrap = value;
+				this.mModified = true;
+			}
+		}
+
+		public int FontSize {
+			get {
+				return this.mFontSize;
+			}
+			set {
+				this.mModified = true;
+				this.mFontSize = value;
+			}
+		}
+
+		private bool mModified;
+		private bool mWordWrap;
+		private string mBackgroundDrawableName;
+		public string BackgroundDrawableName {
+			get {
+				return this.mBackgroundDrawableName;
+			}
+			set {
+				this.mModified = true;
+				this.mBackgroundDrawableName = value;
+			}
+		}
+
+        public bool TextClip { get; set; }
+
+		public Color TextColor {
+			get {
+				return this.mColor;
+			}
+			set {
+				this.mModified = true;
+				this.mColor = value;
+			}
+		}
+		
+		public bool WordWrap {
+			get {
+				return this.mWordWrap;
+			}
+			set {
+				this.mModified = true;
+				this.mWordWrap = value;
+			}
+		}
+
+		public Color BackgroundColor {
+			get {
+				return this.mBackColor;
+			}
+			set {
+				this.mModified = true;
+				this.mBackColor = value;
+			}
+		}
+		
+		public string FontName {
+			get {
+				return this.mFontName;
+			}
+			set {
+				this.mModified = true;
+				mFontName = value;
+			}
+		}
+
+		public TextAnchor Alignment {
+			get {
+				return this.mAlignment;
+			}
+			set {
+				this.mModified = true;
+				this.mAlignment = value;
+			}
+		}
+
+        public void SetFontInfo(GameFontInfo info) {
+            mFontName = info.FontName;
+            mFontSize = info.Size;
+            mColor = info.color;
+            mFontInfo = info;
+            UpdateStyle();
+        }
+
+		public void MakeUnderlined () {
+			// The underline is resolved during the next layout, from the current text and
+			// alignment.
+			mUnderlineDrawableName = Game.Resources.SpriteSheetCommon.Unity_Underline.Name;
+			RequestLayout();
+		}
+
+		public override void OnLayout (Rect newPosition) {
+			this.UpdateStyle ();
+			if (mUnderlineDrawableName != null) {
+				mUnderline = Game.ResourceManager.GetDrawable(mUnderlineDrawableName,Position);
+				this.mUnderlineRect = GameCommon.GetUnderlinePosition (this.Text,mStyle, this.mAlignment, newPosition);
+			}
+		}
+
+		public void SetResourceText (string identifier) {
+			this.mLink = Game.ResourceManager.GetStringResource(identifier);
+		}
+
+		public void SetResourceText (string identifier, params object[] args) {
+			mLink = Game.ResourceManager.FormatStringResource (identifier, args);
+		}
+
+		public void SetResourceText (string identifier, params GUITextSpan[] args) {
+			mLink = Game.ResourceManager.RTFFormatStringResource(identifier, args);
+		}
+
+		/// <summary>
+		/// Two passes: the first sums the RTF sizes to presize the builder, and the second writes
+		/// each span.
+		/// </summary>
+		public void SetRichText (params GUITextSpan[] text) {
+			int num = 0;
+			foreach (GUITextSpan gUITextSpan in text) {
+				num += gUITextSpan.GetRtfSize ();
+			}
+			StringBuilder stringBuilder = new StringBuilder (num);
+			GUITextSpan[] array = text;
+			for (int k = 0; k < array.Length; k++) {
+				GUITextSpan gUITextSpan2 = array [k];
+				gUITextSpan2.WriteRtf (stringBuilder, Game.ResourceManager);
+			}
+			Text = stringBuilder.ToString ();
+		}
+
+        /// <summary>
+        /// Rebuilds the background, digit drawables and style from the current fields, then
+        /// recomputes the final rectangles. Clears mModified.
+        /// </summary>
+        protected virtual void UpdateStyle()
+        {
+            this.mModified = false;
+            if (this.mBackgroundDrawableName != null) {
+                this.mBackground = Game.ResourceManager.GetHorizontalStrechDrawable(this.mBackgroundDrawableName, this.Position, 0.45f, this.mLayoutMirror);
+            } else {
+                this.mBackground = null;
+            }
+
+            if (mNumbers != null) {
+                for (int i = 0; i < mNumbers.Length; i++) {
+                    mNumberDrawables[i] = Game.ResourceManager.GetDefaultDrawable(mNumbers[i]);
+                }
+            }
+
+            this.mStyle = Game.ResourceManager.GetLabelFont (this.mFontName, this.mFontSize);
+            this.mStyle.normal.textColor = this.mColor;
+            this.mStyle.alignment = this.mAlignment;
+            // Rich text is always enabled so that SetRichText and RTF resources render their
+            // markup.
+            this.mStyle.richText = true;
+            this.mMatcher = new GameLayoutSideAnchorMatcher();
+            this.mStyle.wordWrap = mWordWrap;
+            this.mStyle.clipping = TextClip ? TextClipping.Clip : TextClipping.Overflow;
+      
+
+            DoWidthWrap();
+        }
+
+		private GameLayoutConfiguration mLayoutConfiguration;
+		private IGameLayoutScreenMatcher mMatcher;
+		private bool mLayoutMirror;
+
+		private GUILabelCounter mCounter;
+		private string[] mNumbers;
+		private Vector2 mTextSize;
+		private IGameDrawable[] mNumberDrawables;
+
+		/// <summary>
+		/// Replacing a running counter first jumps the label to the old counter's end value.
+		/// </summary>
+		public void SetCounter (GUILabelCounter counter) {
+			if (mCounter != null) {
+				this.Text = mCounter.To.ToString ();
+			}
+			mCounter = counter;
+		}
+
+        protected override void Update() {
+
+            base.Update();
+
+            // Each frame shows the interpolated value; on finishing, the exact target is shown and
+            // the counter is dropped.
+            if (mCounter != null) {
+                Text = mCounter.CurrentCount;
+                if (mCounter.HasEnded) {
+                    Text = mCounter.To.ToString();
+                    mCounter = null;
+                }
+            }
+        }
+
+        private void InnerSetText(string text) {
+
+            // RTL handling runs before upper-casing and truncation, and it uses the current
+            // Position and style.
+            if (RTL.HasRTLChars(text))
+            {
+                text = RTL.Parse(text, Position, mStyle);                
+            }
+            if (!ToUpper)
+            {
+                mText = text;
+            }
+
+            else
+            {
+                mText = text.ToUpper();
+
+            }
+
+            if (Truncate && mText != null) {
+                if (Position.width < this.MessureText(mText).x) {
+                    mTruncated = true;
+                    // Cuts the text to TruncateAmount characters plus "...". It reads Text, which
+                    // is the mText just set, so upper-casing is kept.
+                    if (mText.Length > TruncateAmount) {
+
+                        mText = Text.Remove(TruncateAmount).Trim() + "...";
+                    }
+                }
+                else {
+                    mTruncated = false;
+                }
+            }
+
+
+   
+
+            if (mNumbers != null) {
+                getSize();
+            }
+            UpdateStyle();
+        }
+
+		/// <summary>
+		/// Assigning Text directly detaches any resource link, so later language changes no longer
+		/// overwrite it.
+		/// </summary>
+		public virtual string Text {
+			get {
+				return this.mText;
+			}
+			set {
+				this.InnerSetText(value);
+                mLink = null;
+
+			}
+		}
+
+		public void ApplyStyle (AppGUIStyle style) {
+			BackgroundDrawableName = style.BackgroundDrawable;
+			SetFontInfo(style.Font);
+		}
+	}
+}
