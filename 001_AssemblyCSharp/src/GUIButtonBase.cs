@@ -3,12 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using GameFramework;
-using GameFramework.GameEventSystem;
-using GameFramework.GameStructure;
-using GameFramework.GameStructure.Reanimation;
-using GameFramework.GUI;
-using GameFramework.GUI.Misc;
 
 namespace AssemblyCSharp {
     /// <summary>

@@ -2,11 +2,6 @@ using System;
 
 using UnityEngine;
 
-using GameFramework;
-using GameFramework.GameEventSystem;
-using GameFramework.GameStructure;
-using GameFramework.GameStructure.Reanimation;
-using GameFramework.GUI;
 
 namespace AssemblyCSharp {
     /// <summary>

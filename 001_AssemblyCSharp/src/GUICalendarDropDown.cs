@@ -1,8 +1,6 @@
 using System;
 
 using UnityEngine;
-using GameFramework.GUI;
-using GameFramework;
 
 namespace AssemblyCSharp {
     /// <summary>

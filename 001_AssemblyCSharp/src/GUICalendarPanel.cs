@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using GameFramework.GUI;
-using GameFramework;
 
 namespace AssemblyCSharp {
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -62,7 +63,7 @@ namespace AssemblyCSharp
 					// Streamer replies use the 60 s server threshold.
 					if (CheckResponseTimeInvalid(value, TimeToLogIfNoResponseFromServer))
 					{
-						GameLogger.ReportToServer("streamer delayed", "error waiting for " + GetTimeInMs(value) + " for streamer response");
+						GameLogger.ReportToServer("streamer delayed", "error waiting for " + GetTimeInMs(value) + " for streamer response", GameLogger.LogLevel_LongStreamerRespond, false);
 					}
 				}
 			});
@@ -77,7 +78,7 @@ namespace AssemblyCSharp
 					mServerTimingDictionary.Remove(id);
 					if (CheckResponseTimeInvalid(value, TimeToLogIfNoResponseFromServer))
 					{
-						GameLogger.ReportToServer("server delayed", "error waiting for " + GetTimeInMs(value) + " seconds for server response");
+						GameLogger.ReportToServer("server delayed", "error waiting for " + GetTimeInMs(value) + " seconds for server response", GameLogger.LogLevel_LongServerRespond, false);
 					}
 				}
 			});
@@ -89,7 +90,7 @@ namespace AssemblyCSharp
 			{
 				if (Time.time - time.Value > TimeToLogIfNoResponseFromServer)
 				{
-					GameLogger.ReportToServer("server delayed", "error waiting more than " + TimeToLogIfNoResponseFromServer + " seconds for server response");
+					GameLogger.ReportToServer("server delayed", "error waiting more than " + TimeToLogIfNoResponseFromServer + " seconds for server response", GameLogger.LogLevel_LongServerRespond, false);
 					mServerTimingDictionary.Remove(time.Key);
 				}
 			}

@@ -1,0 +1,10 @@
+namespace AssemblyCSharp
+{
+    public class AppForexGame : GameLogicBase
+    {
+        public AppForexGame(IPlatformConnection connection)
+            : base("forex", connection)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace AssemblyCSharp
+{
+    /// <summary>
+    /// The customer's data at the platform.
+    /// </summary>
+    public class AppPlatformCustomerData
+    {
+        public AppPlatformCustomerDataBody data;
+    }
+}

@@ -1,0 +1,7 @@
+namespace AssemblyCSharp
+{
+    public class AppPlatformDataBody
+    {
+        public AppPlatformForexRule[] forexRules;
+    }
+}

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+    /// <summary>
+    /// Draws the open popups of a screen above its layout. It is the screen layout's last child,
+    /// so it draws last and takes input first; a press outside every open popup closes them.
+    /// </summary>
+    public class GUIPopupController : GUIComponent
+    {
+        List<GUIComponent> mOpen = new List<GUIComponent>();
+
+        public GUIPopupController(PrivotiaApplicationBase app) : base("Popup", app)
+        {
+        }
+
+        public override bool ProccessEvent(EventType type)
+        {
+            return type != EventType.Layout;
+        }
+
+        public void Open(GUIComponent popup)
+        {
+            if (!mOpen.Contains(popup))
+            {
+                mOpen.Add(popup);
+            }
+        }
+
+        public void Close(GUIComponent popup)
+        {
+            mOpen.Remove(popup);
+        }
+
+        public bool IsOpen(GUIComponent popup)
+        {
+            return mOpen.Contains(popup);
+        }
+
+        public void CloseAll()
+        {
+            foreach (var popup in mOpen)
+            {
+                popup.Visible = false;
+            }
+            mOpen.Clear();
+        }
+
+        protected override void OnGUI()
+        {
+            var open = mOpen.ToArray();
+            if (Event.current.type == EventType.Repaint)
+            {
+                foreach (var popup in open)
+                {
+                    popup.DoPopupGUI();
+                }
+                return;
+            }
+            bool inside = false;
+            for (int i = open.Length - 1; i >= 0; --i)
+            {
+                inside |= open[i].Position.Contains(Event.current.mousePosition);
+                open[i].DoPopupGUI();
+            }
+            if (Event.current.type == EventType.MouseDown && !inside)
+            {
+                CloseAll();
+            }
+        }
+    }
+}
