@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
+using AssemblyCSharp;
 using EnginePlayer;
 using UnityEngine;
 
@@ -33,6 +34,45 @@ namespace Tests
         public PrivotiaApplication App
         {
             get { return Player.App; }
+        }
+
+        public GameScreenBase Screen
+        {
+            get { return (GameScreenBase)App.States[0]; }
+        }
+
+        /// <summary>
+        /// The control of that name on the main screen, searched through its containers.
+        /// </summary>
+        public T Find<T>(string name) where T : GUIComponent
+        {
+            return (T)Find(Screen.Layout, name);
+        }
+
+        static GUIComponent Find(IGUIContainer container, string name)
+        {
+            foreach (var child in container.Children)
+            {
+                var found = child.UniqueName == name ? child : child is IGUIContainer ? Find((IGUIContainer)child, name) : null;
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Clicks the middle of a control.
+        /// </summary>
+        public void Click(GUIComponent control)
+        {
+            Player.Click(control.Position.center.x, control.Position.center.y);
+        }
+
+        public string[] Labels()
+        {
+            return Player.Drawn.Where(e => e.Kind == "label").Select(e => e.Text).ToArray();
         }
 
         public GUIDrawEntry Label(string text)

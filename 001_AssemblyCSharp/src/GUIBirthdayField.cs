@@ -138,6 +138,7 @@ namespace AssemblyCSharp
             {
                 Day.SelectedIndex = -1;
                 Day.InnerItem.SelectedText = string.Empty;
+                mDay = -1;
             }
                 
             else if (day == -1)

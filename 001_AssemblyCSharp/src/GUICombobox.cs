@@ -467,6 +467,7 @@ namespace AssemblyCSharp
 			// The previous index is read from the field, not from the property, so the dirty
 			// re-match does not run before the comparison.
 			int oldIndex = mSelectedIndex;
+			mSelectionDirty = false;
 			SelectedIndex = -1;
 			if (text==null || text.Trim().Length==0)
 			{

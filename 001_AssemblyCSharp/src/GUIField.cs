@@ -14,6 +14,7 @@ namespace AssemblyCSharp
         static GUIField mFocusedField;
 
         string mText = string.Empty;
+        string mReportedText = string.Empty;
         GameFontInfo mFont;
         GUIStyle mStyle;
         bool mLabelMode;
@@ -36,24 +37,13 @@ namespace AssemblyCSharp
         }
 
         /// <summary>
-        /// Every change raises TextChanged, typed or set from code.
+        /// A change, typed or set from code, raises TextChanged on the field's next update, once
+        /// for all the changes made since the last one.
         /// </summary>
         public string Text
         {
             get { return mText; }
-            set
-            {
-                value = value ?? string.Empty;
-                if (value == mText)
-                {
-                    return;
-                }
-                mText = value;
-                if (TextChanged != null)
-                {
-                    TextChanged(this, EventArgs.Empty);
-                }
-            }
+            set { mText = value ?? string.Empty; }
         }
 
         public TextAnchor Alignment { get; set; }
@@ -113,36 +103,42 @@ namespace AssemblyCSharp
         protected override void Update()
         {
             base.Update();
-            if (!IsFocused || mLabelMode || string.IsNullOrEmpty(Input.inputString))
+            bool done = false;
+            if (IsFocused && !mLabelMode && !string.IsNullOrEmpty(Input.inputString))
             {
-                return;
-            }
-            var text = mText;
-            foreach (char c in Input.inputString)
-            {
-                if (c == '\b')
+                foreach (char c in Input.inputString)
                 {
-                    if (text.Length > 0)
+                    if (c == '\b')
                     {
-                        text = text.Substring(0, text.Length - 1);
+                        if (mText.Length > 0)
+                        {
+                            mText = mText.Substring(0, mText.Length - 1);
+                        }
+                    }
+                    else if (c == '\n' || c == '\r')
+                    {
+                        mFocusedField = null;
+                        done = true;
+                        break;
+                    }
+                    else
+                    {
+                        mText += c;
                     }
                 }
-                else if (c == '\n' || c == '\r')
+            }
+            if (mText != mReportedText)
+            {
+                mReportedText = mText;
+                if (TextChanged != null)
                 {
-                    Text = text;
-                    mFocusedField = null;
-                    if (DoneEditing != null)
-                    {
-                        DoneEditing(this, EventArgs.Empty);
-                    }
-                    return;
-                }
-                else
-                {
-                    text += c;
+                    TextChanged(this, EventArgs.Empty);
                 }
             }
-            Text = text;
+            if (done && DoneEditing != null)
+            {
+                DoneEditing(this, EventArgs.Empty);
+            }
         }
 
         protected override void OnGUI()

@@ -5,7 +5,9 @@ namespace AssemblyCSharp
 {
     /// <summary>
     /// Draws the open popups of a screen above its layout. It is the screen layout's last child,
-    /// so it draws last and takes input first; a press outside every open popup closes them.
+    /// so it draws last and takes input first. Popups cover what lies under them. A press outside
+    /// every open popup closes them all; a press inside one that none of its controls takes, such
+    /// as a pick of a calendar day, closes that one.
     /// </summary>
     public class GUIPopupController : GUIComponent
     {
@@ -58,13 +60,23 @@ namespace AssemblyCSharp
                 }
                 return;
             }
-            bool inside = false;
+            var current = Event.current;
+            var type = current.type;
             for (int i = open.Length - 1; i >= 0; --i)
             {
-                inside |= open[i].Position.Contains(Event.current.mousePosition);
-                open[i].DoPopupGUI();
+                if (open[i].Position.Contains(current.mousePosition))
+                {
+                    open[i].DoPopupGUI();
+                    if (current.type == EventType.MouseDown)
+                    {
+                        open[i].Visible = false;
+                        Close(open[i]);
+                    }
+                    current.Use();
+                    return;
+                }
             }
-            if (Event.current.type == EventType.MouseDown && !inside)
+            if (type == EventType.MouseDown)
             {
                 CloseAll();
             }

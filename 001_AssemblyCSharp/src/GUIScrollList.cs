@@ -37,7 +37,8 @@ namespace AssemblyCSharp
         float mScroll;
         float? mLastDrag;
         int mPressed = -1;
-        bool mPopping;
+        const float PopTime = 0.25f;
+        float mPopStart = -PopTime;
 
         public event EventHandler<GameItemSelectedEventArgs> OnItemSelected;
         public event Action<FilterItemResult> Filter;
@@ -74,11 +75,11 @@ namespace AssemblyCSharp
         }
 
         /// <summary>
-        /// True from the moment the list is opened until it is first drawn.
+        /// True while the list pops open or closed, for PopTime seconds after it is shown or hidden.
         /// </summary>
         public bool IsPopping
         {
-            get { return mPopping && IsPopped; }
+            get { return Time.time - mPopStart < PopTime; }
         }
 
         public int Count
@@ -234,7 +235,6 @@ namespace AssemblyCSharp
                 }
                 return;
             }
-            mPopping = false;
             mDrawn.Add(this);
             var manager = Game.ResourceManager;
             if (BackgroundDrawable != null)
@@ -263,7 +263,7 @@ namespace AssemblyCSharp
         protected override void OnInheritedVisiblityChanged()
         {
             base.OnInheritedVisiblityChanged();
-            mPopping = InheritedVisible;
+            mPopStart = Time.time;
         }
 
         Rect Frame

@@ -23,9 +23,12 @@ namespace AssemblyCSharp
             get { return mTimeZoneOffset; }
         }
 
+        /// <summary>
+        /// Times are shown in the platform's time zone.
+        /// </summary>
         public string FormatDateTime(DateTime time, string format)
         {
-            return time.ToString(format, CultureInfo.InvariantCulture);
+            return (time + TimeZoneOffset).ToString(format, CultureInfo.InvariantCulture);
         }
     }
 }

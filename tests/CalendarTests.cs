@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using AssemblyCSharp;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class CalendarTests
+    {
+        /// <summary>
+        /// The middle of the cell of that grid index in the calendar's day panel.
+        /// </summary>
+        static void ClickCell(TestApp t, GUICalendar calendar, int index)
+        {
+            var panel = calendar.Children.OfType<GUICalendarPanel>().Single().Position;
+            t.Player.Click(panel.x + (index % 7 + 0.5f) * panel.width / 7, panel.y + (index / 7 + 0.5f) * panel.height / 5);
+        }
+
+        static int IndexOf(DateTime month, DateTime day)
+        {
+            return (day - GUICalendarPanel.StartOfWeek(new DateTime(month.Year, month.Month, 1), DayOfWeek.Monday)).Days;
+        }
+
+        [Fact]
+        public void DropDownPicksADayAndTheIconClearsIt()
+        {
+            using (var t = new TestApp())
+            {
+                var from = t.Find<GUICalendarDropDown>(AppLayoutNames.Unity_Calendar_Dropdown);
+                DateTime? picked = null;
+                from.ItemSelected += d => picked = d;
+                t.Click(from.InnerItem.mDropDownButton);
+                var now = DateTime.UtcNow;
+                Assert.Contains(now.ToString("MMM yyyy"), t.Labels());
+
+                t.Click(from.Calendar.Children.OfType<GUIButton>().First());
+                var month = now.AddMonths(-1);
+                Assert.Contains(month.ToString("MMM yyyy"), t.Labels());
+
+                var day = new DateTime(month.Year, month.Month, 1);
+                ClickCell(t, from.Calendar, IndexOf(month, day) - 1);
+                Assert.Null(picked);
+
+                t.Click(from.InnerItem.mDropDownButton);
+                ClickCell(t, from.Calendar, IndexOf(month, day));
+                Assert.False(from.Calendar.Visible);
+                Assert.Equal(day.ToString("yyyy-MM-dd"), from.InnerItem.Selected.Text);
+                Assert.Equal(day, picked.Value + t.App.Model.Connection.Time.TimeZoneOffset);
+
+                t.Click(from.InnerItem.mDropDownButton);
+                Assert.Null(from.Selection);
+                Assert.Equal(string.Empty, from.InnerItem.Selected.Text);
+                Assert.False(from.Calendar.Visible);
+            }
+        }
+
+        [Fact]
+        public void WidgetColoursDaysByTheAssetsDailyCandles()
+        {
+            using (var t = new TestApp())
+            {
+                var asset = t.App.Model.Connection.GetAllAssets("binary").First();
+                t.App.Model.AssetSelectionModel.Select(asset);
+                t.Player.Frames(2);
+                var sprites = t.App.Resources.SpriteSheetCommon;
+                var colours = new[] { sprites.Unity_Calendar_Red, sprites.Unity_Calendar_Gray, sprites.Unity_Calendar_Green }
+                    .Select(s => ((GameSubsetDrawable)t.App.ResourceManager.GetDrawable(s.Name)).Subset).ToList();
+                var days = t.Player.Drawn.Where(e => e.Kind == "texture" && colours.Contains(e.TexCoords)).ToList();
+                Assert.True(days.Count >= DateTime.UtcNow.Day - 1);
+                Assert.All(days, d => Assert.True(t.Find<GUICalendar>("Calendar").Position.Contains(d.Rect.center)));
+            }
+        }
+    }
+}
