@@ -100,10 +100,9 @@ namespace AssemblyCSharp
 
         protected override int PositionComparison(AppPlatformPositionBase a, AppPlatformPositionBase b)
         {
-            // Newest first: b minus a gives a positive result when b started later. Both positions
-            // must be forex positions with a start timestamp. The long difference is cast to int,
-            // so gaps wider than the int range lose their sign.
-            return (int) (((AppPlatfromForexPosition)b).startDateTimestamp.Value - ((AppPlatfromForexPosition)a).startDateTimestamp.Value);
+            // Newest first: positive when b started later. Both positions must be forex positions
+            // with a start timestamp.
+            return ((AppPlatfromForexPosition)b).startDateTimestamp.Value.CompareTo(((AppPlatfromForexPosition)a).startDateTimestamp.Value);
         }
 
         public override bool IsPositionExpired(AppPlatformPositionBase position)

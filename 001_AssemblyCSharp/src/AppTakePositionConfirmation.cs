@@ -79,9 +79,9 @@ namespace AssemblyCSharp
                 mView.MessageAndClose(MainModel.NativeTerms.errorNetworkError);
                 return;
             }
-            // Seconds from Confirm stamping TakeTime to this reply. If the round trip exceeded
+            // Milliseconds from Confirm stamping TakeTime to this reply. If the round trip exceeded
             // PositionNoCancelTime, the cancel window is skipped and the bet is approved at once.
-            var x = (DateTime.UtcNow - data.TakeTime).TotalSeconds;
+            var x = (DateTime.UtcNow - data.TakeTime).TotalMilliseconds;
             bool needConfirm = !mGame.AbuseCancel;
             if (MainModel.Config.IsCancelDisabled(mGame.GameName))
             {

@@ -19,7 +19,6 @@ namespace AssemblyCSharp
         IGUIContainer mParent;
         bool mVisible = true;
         bool mParentVisible = true;
-        bool mLayoutRequested;
         GUIPopupInfo mPopup;
         bool mDrawingPopup;
         GUIComponentAnimation mAnimation;
@@ -171,16 +170,18 @@ namespace AssemblyCSharp
 
         public virtual void OnLayout(Rect newPosition)
         {
-            mLayoutRequested = false;
         }
 
         public virtual void RefreshData()
         {
         }
 
+        /// <summary>
+        /// Lays the component out again in its rect, at once: callers go on to use the new layout.
+        /// </summary>
         public void RequestLayout()
         {
-            mLayoutRequested = true;
+            Position = mPosition;
         }
 
         public void NotifyAncestorChanged(EventArgs args)
@@ -212,10 +213,6 @@ namespace AssemblyCSharp
             if (!ProccessEvent(Event.current.type))
             {
                 return;
-            }
-            if (mLayoutRequested)
-            {
-                Position = mPosition;
             }
             if (Rotation == 0)
             {
