@@ -111,12 +111,9 @@ namespace AssemblyCSharp
             return drawable;
         }
 
-        /// <summary>
-        /// The sprite with its left and right edges kept at their shape and its middle stretched.
-        /// </summary>
         public IGameDrawable GetHorizontalStrechDrawable(string name, Rect position, float edge, bool mirror)
         {
-            return new GameSmartNinePatchDrawable(GetDrawable(name, position), edge, 0, 0, 0, 0, 0);
+            return new GameHorizontalStretchDrawable(GetDrawable(name, position), edge, mirror);
         }
 
         /// <summary>

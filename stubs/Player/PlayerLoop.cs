@@ -114,10 +114,21 @@ namespace EnginePlayer
         // X, Y: screen pixels, origin top left. A frame with the press, then a frame with the release.
         public void Click(float x, float y)
         {
+            Press(x, y);
+            Release(x, y);
+        }
+
+        public void Press(float x, float y)
+        {
             SetMouse(x, y);
             Input.SetMouseButton(0, true);
             mQueued.Add(NewEvent(EventType.MouseDown));
             Frame();
+        }
+
+        public void Release(float x, float y)
+        {
+            SetMouse(x, y);
             Input.SetMouseButton(0, false);
             mQueued.Add(NewEvent(EventType.MouseUp));
             Frame();
