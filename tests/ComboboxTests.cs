@@ -50,5 +50,38 @@ namespace Tests
                 Assert.Equal(2, raised);
             }
         }
+
+        static string FirstRow(TestApp t, GUIScrollList list)
+        {
+            return t.Player.Drawn.First(e => e.Kind == "label" && e.Rect.x == list.Position.x && e.Rect.width == list.Position.width).Text;
+        }
+
+        [Fact]
+        public void ListsScrollByWheelAndByDragWithoutPicking()
+        {
+            using (var t = new TestApp())
+            {
+                var birthday = t.Find<GUIBirthdayField>("Birthday");
+                var years = birthday.Year.Items;
+                t.Click(birthday.Year.InnerItem.mDropDownButton);
+                var at = years.Position.center;
+                UnityEngine.Input.mousePosition = new UnityEngine.Vector3(at.x, 720 - at.y, 0);
+                t.Player.Frames(1);
+                UnityEngine.Input.SetScrollWheel(-1);
+                t.Player.Frames(2);
+                Assert.Equal((System.DateTime.Now.Year - 1).ToString(), FirstRow(t, years));
+                t.Player.Execute("key Return");
+
+                var months = birthday.Month.Items;
+                t.Click(birthday.Month.InnerItem.mDropDownButton);
+                at = months.Position.center;
+                t.Player.Press(at.x, at.y);
+                UnityEngine.Input.mousePosition = new UnityEngine.Vector3(at.x, 720 - at.y + 60, 0);
+                t.Player.Frames(1);
+                t.Player.Release(at.x, at.y - 60);
+                Assert.Equal("March", FirstRow(t, months));
+                Assert.Equal(-1, birthday.Month.SelectedIndex);
+            }
+        }
     }
 }

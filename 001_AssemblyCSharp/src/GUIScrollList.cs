@@ -7,7 +7,8 @@ namespace AssemblyCSharp
     /// <summary>
     /// A vertical list of items, one row each, over a background. A click on a row raises
     /// OnItemSelected with the item's index in the whole list; Filter handlers may hide items.
-    /// The wheel scrolls the list under the pointer, and dragging does where EnterDrag is set.
+    /// The wheel scrolls the list under the pointer, and dragging does where EnterDrag is set; a
+    /// press that drags picks nothing.
     /// </summary>
     public class GUIScrollList : GUIComponent
     {
@@ -185,9 +186,10 @@ namespace AssemblyCSharp
             }
             if (EnterDrag && input.IsDown && Position.Contains(MousePosition))
             {
-                if (mLastDrag.HasValue)
+                if (mLastDrag.HasValue && mLastDrag.Value != MousePosition.y)
                 {
                     ScrollBy(mLastDrag.Value - MousePosition.y);
+                    mPressed = -1;
                 }
                 mLastDrag = MousePosition.y;
             }
