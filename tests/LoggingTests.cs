@@ -135,6 +135,26 @@ namespace Tests
         }
 
         [Fact]
+        public void MemoryOver350MbIsReportedOnce()
+        {
+            using (var t = new TestApp())
+            {
+                RunFramesHolding(t, 360000000);
+                Assert.Single(LogLines(t), l => l == "System memory exceeded 350 MB");
+                Assert.Equal(1, PlayerPrefs.GetInt("totalSend", 0));
+            }
+            GC.Collect();
+        }
+
+        // The array is freed once this returns, so later tests do not see the memory in use.
+        static void RunFramesHolding(TestApp t, int bytes)
+        {
+            var big = new byte[bytes];
+            t.Player.Frames(2);
+            GC.KeepAlive(big);
+        }
+
+        [Fact]
         public void StreamerAnswerAfterSixtySecondsIsReportedAtLevelThreeWhichConfiguredLevelOneKeepsBack()
         {
             var level = typeof(GameLogger).GetField("mLogLevel", BindingFlags.NonPublic | BindingFlags.Static);
