@@ -184,16 +184,11 @@ namespace AssemblyCSharp
             Position = mPosition;
         }
 
+        /// <summary>
+        /// Told when a container above it changed; nothing in a plain component depends on that.
+        /// </summary>
         public void NotifyAncestorChanged(EventArgs args)
         {
-            var container = this as IGUIContainer;
-            if (container != null)
-            {
-                foreach (var child in container.Children)
-                {
-                    child.NotifyAncestorChanged(args);
-                }
-            }
         }
 
         protected virtual void OnGUI()
