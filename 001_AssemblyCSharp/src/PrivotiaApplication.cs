@@ -1,5 +1,4 @@
 using AssemblyCSharp;
-using SharedCode;
 
 /// <summary>
 /// The app's behaviour in the scene: one screen, the main one, on the trading platform's
@@ -53,10 +52,14 @@ public class PrivotiaApplication : PrivotiaApplicationBase
         get { return "Main"; }
     }
 
+    protected override IPlatformConnection CreateConnection()
+    {
+        return new AppPlatformConnection();
+    }
+
     public override void PreStart()
     {
         base.PreStart();
-        Model = new AppMainModel(new AppConfig(), NativeTerms, new AppPlatformConnection());
         GameLogger.OnInitialized();
     }
 

@@ -31,7 +31,6 @@ public abstract class PrivotiaApplicationBase : GameBase
     public AppMainModel Model
     {
         get { return mModel; }
-        protected set { mModel = value; }
     }
 
     public IAppConfig Config
@@ -47,13 +46,19 @@ public abstract class PrivotiaApplicationBase : GameBase
     }
 
     /// <summary>
+    /// The trading platform's connection that the model works on.
+    /// </summary>
+    protected abstract IPlatformConnection CreateConnection();
+
+    /// <summary>
     /// Fills each term with its own string key, which the labels show in the current language,
-    /// and passes each loading of the strings on as TermsLoaded.
+    /// builds the model and passes each loading of the strings on as TermsLoaded.
     /// </summary>
     public override void PreStart()
     {
         mNativeTerms = new AppNativeTerms();
         mNativeTerms.FillNative();
+        mModel = new AppMainModel(new AppConfig(), mNativeTerms, CreateConnection());
         ResourceManager.LanguageChange += (sender, args) =>
         {
             if (TermsLoaded != null)
