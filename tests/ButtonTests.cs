@@ -73,6 +73,11 @@ namespace Tests
                 card.Toogle(false);
                 t.Player.Frames(20);
                 Assert.Equal(0, card.Button.Rotation);
+
+                var info = new GUIAnimationInfo { Interpolator = new GUIInterpolatorInfo { Duration = 1 }, From = 0, To = 90 };
+                card.Button.StartAnimation(t.App.CreateAnimation(info));
+                t.Player.Frames(15);
+                Assert.InRange(card.Button.Rotation, 40, 50);
             }
         }
     }
