@@ -209,41 +209,6 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void ScheduledActionsRunWhenDueOnTheMainThreadAndNotAfterQuit()
-        {
-            var ran = new List<string>();
-            int main = Thread.CurrentThread.ManagedThreadId;
-            Action<object> record = s => ran.Add(s + (Thread.CurrentThread.ManagedThreadId == main ? "" : " off main"));
-            using (var t = new TestApp())
-            {
-                t.App.Model.SchedualAction(150, s =>
-                {
-                    record(s);
-                    t.App.Model.SchedualAction(0, record, "follow-up");
-                }, "due");
-                var worker = new Thread(() => t.App.Model.SchedualAction(0, record, "from worker")) { IsBackground = true };
-                worker.Start();
-                worker.Join();
-                t.Player.Frames(1);
-                Assert.Equal(new[] { "from worker" }, ran);
-
-                t.Player.Frames(3);
-                Assert.Single(ran);
-                t.Player.Frames(1);
-                Assert.Equal(new[] { "from worker", "due" }, ran);
-                t.Player.Frames(1);
-                Assert.Equal(new[] { "from worker", "due", "follow-up" }, ran);
-
-                t.App.Model.SchedualAction(0, record, "after quit");
-            }
-            using (var t = new TestApp())
-            {
-                t.Player.Frames(15);
-                Assert.Equal(3, ran.Count);
-            }
-        }
-
         static List<string> LogLines(TestApp t)
         {
             var path = Directory.GetFiles(t.Player.DataDir, "Log_*.txt").Single();

@@ -10,16 +10,12 @@ namespace AssemblyCSharp
     {
         public AppGraphDataRequest(string gameType, AppPlatformAssetData asset, AppGraphTimeOption timeOption, string graphType, string timeUnit)
         {
-            GameType = gameType;
             Asset = asset;
-            TimeOption = timeOption;
             GraphType = graphType;
             TimeUnit = timeUnit;
         }
 
-        public string GameType { get; private set; }
         public AppPlatformAssetData Asset { get; private set; }
-        public AppGraphTimeOption TimeOption { get; private set; }
         public string GraphType { get; private set; }
         public string TimeUnit { get; private set; }
         public int RequestTime { get; set; }

@@ -13,15 +13,5 @@ namespace SharedCode
             mAmount = amount;
             mTailDigits = tailDigits;
         }
-
-        public int Amount
-        {
-            get { return mAmount; }
-        }
-
-        public int TailDigits
-        {
-            get { return mTailDigits; }
-        }
     }
 }

@@ -13,15 +13,5 @@ namespace SharedCode
             mName = name;
             mUrl = url;
         }
-
-        public string Name
-        {
-            get { return mName; }
-        }
-
-        public string Url
-        {
-            get { return mUrl; }
-        }
     }
 }

@@ -135,7 +135,7 @@ namespace AssemblyCSharp
 
         public object Tag { get; set; }
 
-        public bool MirrorInParent { get; set; }
+        public bool MirrorInParent { get; private set; }
 
         public IGameLayoutScreenMatcher OverrideMatcher { get; set; }
 
@@ -246,11 +246,6 @@ namespace AssemblyCSharp
         public void MakePopup(GUIPopupInfo popup)
         {
             mPopup = popup;
-        }
-
-        internal bool IsPopup
-        {
-            get { return mPopup != null; }
         }
 
         /// <summary>

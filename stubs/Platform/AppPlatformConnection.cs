@@ -137,17 +137,18 @@ namespace AssemblyCSharp
         }
 
         /// <summary>
-        /// Daily candles of the asset: open is the day before's rate, close the day's rate, Time
-        /// the day at 00:00 UTC, for each day at or after RequestTime minutes before now.
+        /// Daily candles ("Candle", "d") of the asset: open is the day before's rate, close the
+        /// day's rate, Time the day at 00:00 UTC, for each day at or after RequestTime minutes
+        /// before now.
         /// </summary>
         public void RequestGraphData(AppGraphDataRequest request, Action<AppGraphDataRequest> callback)
         {
             Request(() =>
             {
                 var rates = request.Asset == null ? null : FindRates(request.Asset.name);
-                if (rates == null)
+                if (rates == null || request.GraphType != "Candle" || request.TimeUnit != "d")
                 {
-                    request.Error = "Unknown asset.";
+                    request.Error = rates == null ? "Unknown asset." : "Only daily candles are served.";
                     callback(request);
                     return;
                 }
