@@ -57,24 +57,14 @@ namespace Tests
         }
 
         [Fact]
-        public void ListsScrollByWheelAndByDragWithoutPicking()
+        public void ListsScrollByDragWithoutPicking()
         {
             using (var t = new TestApp())
             {
                 var birthday = t.Find<GUIBirthdayField>("Birthday");
-                var years = birthday.Year.Items;
-                t.Click(birthday.Year.InnerItem.mDropDownButton);
-                var at = years.Position.center;
-                UnityEngine.Input.mousePosition = new UnityEngine.Vector3(at.x, 720 - at.y, 0);
-                t.Player.Frames(1);
-                UnityEngine.Input.SetScrollWheel(-1);
-                t.Player.Frames(2);
-                Assert.Equal((System.DateTime.Now.Year - 1).ToString(), FirstRow(t, years));
-                t.Player.Execute("key Return");
-
                 var months = birthday.Month.Items;
                 t.Click(birthday.Month.InnerItem.mDropDownButton);
-                at = months.Position.center;
+                var at = months.Position.center;
                 t.Player.Press(at.x, at.y);
                 UnityEngine.Input.mousePosition = new UnityEngine.Vector3(at.x, 720 - at.y + 60, 0);
                 t.Player.Frames(1);

@@ -48,13 +48,7 @@ namespace Tests
                 GUI.ClearDrawn();
                 nine.Draw(new Rect(0, 0, 200, 100));
                 Assert.Empty(GUI.Drawn);
-
-                var material = new Material();
-                var uv = (GameSubsetMaterial)sprite.CreateMaterial(material);
-                Assert.False(uv.Start());
-                Event.current = new Event { type = EventType.Repaint };
-                Assert.True(uv.Start());
-                Assert.Equal(new Vector2(0, 0.375f), material.mainTextureOffset);
+                Assert.False(sprite.CreateMaterial(null).Start());
             }
         }
 

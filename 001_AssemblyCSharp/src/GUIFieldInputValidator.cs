@@ -12,7 +12,6 @@ namespace AssemblyCSharp
         GUIField mField;
         GUILabel mError;
         int mInputType;
-        object mValids;
 
         public GUIFieldInputValidator(PrivotiaApplicationBase app, GUIField field, GUILabel error, int inputType)
         {
@@ -44,20 +43,9 @@ namespace AssemblyCSharp
             }
         }
 
-        public void SetValids(object valids)
-        {
-            mValids = valids;
-        }
-
         public bool IsValid()
         {
             return mError.Text.Length == 0;
-        }
-
-        public void SetDrawableNames(string normal, string error)
-        {
-            mField.BackgroundDrawableName = normal;
-            mField.ErrorBackgroundDrawableName = error;
         }
     }
 }

@@ -7,10 +7,6 @@ namespace AssemblyCSharp
     {
         void Apply();
 
-        void SetValids(object valids);
-
         bool IsValid();
-
-        void SetDrawableNames(string normal, string error);
     }
 }

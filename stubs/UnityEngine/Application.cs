@@ -9,18 +9,13 @@ namespace UnityEngine
     public enum LogType
     {
         Error,
-        Assert,
-        Warning,
         Log,
         Exception
     }
 
     public enum RuntimePlatform
     {
-        OSXPlayer,
-        WindowsPlayer,
         IPhonePlayer,
-        Android,
         LinuxPlayer
     }
 

@@ -1,5 +1,4 @@
 // Stands in for the game engine's API: an RGBA colour with components from 0 to 1.
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -28,19 +27,9 @@ namespace UnityEngine
             get { return new Color(0f, 0f, 0f, 1f); }
         }
 
-        public static Color clear
-        {
-            get { return new Color(0f, 0f, 0f, 0f); }
-        }
-
         public static Color operator *(Color a, Color b)
         {
             return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
         }
     }
 }

@@ -15,11 +15,6 @@ namespace UnityEngine
             Write(string.Empty, Text(message), string.Empty, LogType.Log);
         }
 
-        public static void LogWarning(object message)
-        {
-            Write("Warning: ", Text(message), string.Empty, LogType.Warning);
-        }
-
         public static void LogError(object message)
         {
             Write("Error: ", Text(message), string.Empty, LogType.Error);

@@ -5,21 +5,15 @@ namespace UnityEngine
     {
         MouseDown,
         MouseUp,
-        MouseDrag,
         KeyDown,
-        KeyUp,
-        ScrollWheel,
         Repaint,
         Layout,
-        Used,
-        Ignore
+        Used
     }
 
     public enum FocusType
     {
-        Native,
-        Keyboard,
-        Passive
+        Native
     }
 
     public class Event

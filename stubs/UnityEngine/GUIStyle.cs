@@ -28,10 +28,6 @@ namespace UnityEngine
     {
         public string text;
 
-        public GUIContent()
-        {
-        }
-
         public GUIContent(string text)
         {
             this.text = text;

@@ -12,11 +12,6 @@ namespace UnityEngine
         Escape,
         Space,
         KeypadEnter,
-        Delete,
-        UpArrow,
-        DownArrow,
-        LeftArrow,
-        RightArrow,
         Alpha0,
         Alpha1,
         Alpha2,
@@ -64,7 +59,6 @@ namespace UnityEngine
     {
         private static HashSet<KeyCode> mPressed = new HashSet<KeyCode>();
         private static bool[] mButtons = new bool[3];
-        private static float mScrollWheel;
 
         // Screen pixels, origin bottom left. The setter is a player hook.
         public static Vector3 mousePosition { get; set; }
@@ -87,15 +81,10 @@ namespace UnityEngine
             return mPressed.Contains(key);
         }
 
-        // A key press lasts the one frame it was made in.
-        public static bool GetKey(KeyCode key)
-        {
-            return mPressed.Contains(key);
-        }
-
+        // The player has no wheel.
         public static float GetAxis(string axisName)
         {
-            return axisName == "Mouse ScrollWheel" ? mScrollWheel : 0f;
+            return 0f;
         }
 
         public static bool GetMouseButton(int button)
@@ -115,18 +104,11 @@ namespace UnityEngine
             mButtons[button] = down;
         }
 
-        // Player hook: the wheel moves this frame.
-        public static void SetScrollWheel(float delta)
-        {
-            mScrollWheel = delta;
-        }
-
-        // Player hook: clears the key presses, typed text and wheel of the frame that ended.
+        // Player hook: clears the key presses and typed text of the frame that ended.
         public static void EndFrame()
         {
             mPressed.Clear();
             inputString = string.Empty;
-            mScrollWheel = 0f;
         }
 
         // Player hook: no input at all.

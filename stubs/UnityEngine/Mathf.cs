@@ -34,11 +34,6 @@ namespace UnityEngine
             return a + (b - a) * Clamp(t, 0f, 1f);
         }
 
-        public static float Abs(float f)
-        {
-            return Math.Abs(f);
-        }
-
         public static int RoundToInt(float f)
         {
             return (int)Math.Round(f);

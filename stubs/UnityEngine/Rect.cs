@@ -1,5 +1,4 @@
 // Stands in for the game engine's API: a rectangle, origin top left in GUI space.
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -90,11 +89,6 @@ namespace UnityEngine
         public bool Contains(Vector2 point)
         {
             return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public override string ToString()
-        {
-            return "(x:" + mX.ToString("F2", CultureInfo.InvariantCulture) + ", y:" + mY.ToString("F2", CultureInfo.InvariantCulture) + ", width:" + mWidth.ToString("F2", CultureInfo.InvariantCulture) + ", height:" + mHeight.ToString("F2", CultureInfo.InvariantCulture) + ")";
         }
     }
 }

@@ -3,12 +3,7 @@ namespace UnityEngine
 {
     public enum ScreenOrientation
     {
-        Unknown,
-        Portrait,
-        PortraitUpsideDown,
-        LandscapeLeft,
-        LandscapeRight,
-        AutoRotation
+        LandscapeLeft
     }
 
     public struct Resolution

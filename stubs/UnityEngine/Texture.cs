@@ -13,10 +13,6 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Material()
-        {
-        }
-
         public Texture mainTexture { get; set; }
         public Vector2 mainTextureScale { get; set; }
         public Vector2 mainTextureOffset { get; set; }

@@ -1,6 +1,5 @@
 // Stands in for the game engine's API: vectors, rotations and matrices.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -34,11 +33,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("F1", CultureInfo.InvariantCulture) + ", " + y.ToString("F1", CultureInfo.InvariantCulture) + ")";
-        }
     }
 
     public struct Vector3
@@ -59,11 +53,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
             this.z = z;
-        }
-
-        public override string ToString()
-        {
-            return "(" + x.ToString("F1", CultureInfo.InvariantCulture) + ", " + y.ToString("F1", CultureInfo.InvariantCulture) + ", " + z.ToString("F1", CultureInfo.InvariantCulture) + ")";
         }
     }
 
@@ -232,14 +221,6 @@ namespace UnityEngine
                 }
             }
             return m;
-        }
-
-        public Vector3 MultiplyPoint3x4(Vector3 p)
-        {
-            return new Vector3(
-                m00 * p.x + m01 * p.y + m02 * p.z + m03,
-                m10 * p.x + m11 * p.y + m12 * p.z + m13,
-                m20 * p.x + m21 * p.y + m22 * p.z + m23);
         }
     }
 }

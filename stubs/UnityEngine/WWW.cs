@@ -10,12 +10,6 @@ namespace UnityEngine
     public class WWWForm
     {
         private StringBuilder mData = new StringBuilder();
-        private Dictionary<string, string> mHeaders = new Dictionary<string, string>();
-
-        public WWWForm()
-        {
-            mHeaders["Content-Type"] = "application/x-www-form-urlencoded";
-        }
 
         public void AddField(string fieldName, string value)
         {
@@ -32,11 +26,6 @@ namespace UnityEngine
         {
             get { return Encoding.UTF8.GetBytes(mData.ToString()); }
         }
-
-        public Dictionary<string, string> headers
-        {
-            get { return mHeaders; }
-        }
     }
 
     public class WWW
@@ -45,7 +34,6 @@ namespace UnityEngine
 
         private volatile bool mIsDone;
         private string mError;
-        private string mText;
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
@@ -60,11 +48,6 @@ namespace UnityEngine
         public string error
         {
             get { return mError; }
-        }
-
-        public string text
-        {
-            get { return mText; }
         }
 
         private async Task Send(string url, byte[] postData, Dictionary<string, string> headers)
@@ -91,7 +74,6 @@ namespace UnityEngine
                 }
                 request.Content = content;
                 HttpResponseMessage response = await mClient.SendAsync(request);
-                mText = await response.Content.ReadAsStringAsync();
                 if (!response.IsSuccessStatusCode)
                 {
                     mError = (int)response.StatusCode + " " + response.ReasonPhrase;
