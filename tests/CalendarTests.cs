@@ -47,11 +47,21 @@ namespace Tests
                 Assert.False(from.Calendar.Visible);
                 Assert.Equal(day.ToString("yyyy-MM-dd"), from.InnerItem.Selected.Text);
                 Assert.Equal(day, picked.Value + t.App.Model.Connection.Time.TimeZoneOffset);
+                var clicked = picked.Value;
 
                 t.Click(from.InnerItem.mDropDownButton);
                 Assert.Null(from.Selection);
                 Assert.Equal(string.Empty, from.InnerItem.Selected.Text);
                 Assert.False(from.Calendar.Visible);
+
+                from.Select(clicked);
+                Assert.Equal(day.ToString("yyyy-MM-dd"), from.InnerItem.Selected.Text);
+                var widget = t.Find<GUICalendar>("Calendar");
+                widget.Selection = new DateTime(now.Year, now.Month, 10) - t.App.Model.Connection.Time.TimeZoneOffset;
+                t.Player.Frames(1);
+                var cells = t.Player.Drawn.Where(e => e.Kind == "label" && widget.Position.Contains(e.Rect.center)).ToList();
+                Assert.NotEqual(cells.Last(e => e.Text == "9").Color, cells.Last(e => e.Text == "10").Color);
+                Assert.Equal(cells.Last(e => e.Text == "9").Color, cells.Last(e => e.Text == "11").Color);
             }
         }
 

@@ -52,16 +52,6 @@ namespace Tests
             }
         }
 
-        class Fixed : IWidthMeasurable
-        {
-            public float Width;
-
-            public float MeasureWidth(float height)
-            {
-                return Width;
-            }
-        }
-
         [Fact]
         public void MatchersComputeTheirRectsForTheRunningScreen()
         {
@@ -69,8 +59,13 @@ namespace Tests
             {
                 var row = new MeasureAndMatcher(t.App);
                 Assert.False(row.Match(new Rect(), null, 0));
-                Assert.True(row.Match(new Rect(10, 5, 0, 20), new IWidthMeasurable[] { new Fixed { Width = 50 }, new Fixed { Width = 30 } }, 20));
-                Assert.Equal(new[] { new Rect(10, 5, 50, 20), new Rect(70, 5, 30, 20) }, row.Result);
+                var digits = t.Find<GUIErrorLabel>("ErrorLabel").Lable;
+                digits.Text = "12";
+                digits.SetAsNumbers(Enumerable.Repeat(t.App.Resources.SpriteSheetCommon.Unity_Image_Slash.Name, 12).ToArray());
+                var rate = t.Find<GUILabel>(AppLayoutNames.Unity_Rate);
+                rate.Text = "1.25";
+                Assert.True(row.Match(new Rect(10, 5, 0, 20), new IWidthMeasurable[] { digits, rate }, 20));
+                Assert.Equal(new[] { new Rect(10, 5, 80, 20), new Rect(100, 5, rate.MessureText("1.25").x, 20) }, row.Result);
 
                 var matcher = new HeightStretchMatcher(new Vector2(0.5f, 0.5f), t.App);
                 var screen = new ScreenConfiguration(1280, 720);

@@ -38,6 +38,7 @@ namespace Tests
                 Assert.Equal(4, row.Count);
                 Assert.Equal(slash, row[2].TexCoords);
                 Assert.Equal(row[0].Rect.xMax, row[1].Rect.x);
+                Assert.Equal(label.Position.center.x, (row[0].Rect.x + row[3].Rect.xMax) / 2);
             }
         }
 

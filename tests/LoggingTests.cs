@@ -155,12 +155,12 @@ namespace Tests
         }
 
         [Fact]
-        public void StreamerAnswerAfterSixtySecondsIsReportedAtLevelThreeWhichConfiguredLevelOneKeepsBack()
+        public void StreamerAnswerAfterThirtySecondsIsReportedAtLevelThreeWhichConfiguredLevelOneKeepsBack()
         {
             var level = typeof(GameLogger).GetField("mLogLevel", BindingFlags.NonPublic | BindingFlags.Static);
             using (var t = new TestApp())
             {
-                long late = DateTime.UtcNow.AddSeconds(-61).Ticks;
+                long late = DateTime.UtcNow.AddSeconds(-45).Ticks;
                 int sends = PlayerPrefs.GetInt("totalSend", 0);
                 Assert.Equal(1, level.GetValue(null));
                 TimeMeasurement.AddAssetToStreamingDictionary("a", late);
@@ -175,7 +175,7 @@ namespace Tests
                 try
                 {
                     TimeMeasurement.AddAssetToStreamingDictionary("b", late);
-                    TimeMeasurement.AddAssetToStreamingDictionary("c", DateTime.UtcNow.AddSeconds(-59).Ticks);
+                    TimeMeasurement.AddAssetToStreamingDictionary("c", DateTime.UtcNow.AddSeconds(-29).Ticks);
                     TimeMeasurement.StreamerMessaged("b");
                     TimeMeasurement.StreamerMessaged("b");
                     TimeMeasurement.StreamerMessaged("c");
@@ -183,7 +183,7 @@ namespace Tests
                     var lines = LogLines(t);
                     Assert.Single(lines, l => l == "streamer delayed");
                     var trace = Regex.Match(lines[lines.IndexOf("streamer delayed") + 1], @"^error waiting for (\d+) for streamer response$");
-                    Assert.InRange(long.Parse(trace.Groups[1].Value), 61000, 70000);
+                    Assert.InRange(long.Parse(trace.Groups[1].Value), 45000, 54000);
                     Assert.Equal(sends + 1, PlayerPrefs.GetInt("totalSend", 0));
                 }
                 finally

@@ -124,9 +124,7 @@ namespace AssemblyCSharp {
             set
             {
                 mSelected = value + Game.Model.Connection.Time.TimeZoneOffset;
-                // The panel receives the value without the offset, while mSelected keeps it with
-                // the offset.
-                mPanel.SetSelected(value);
+                mPanel.SetSelected(mSelected);
             }
         }
 

@@ -89,7 +89,7 @@ namespace AssemblyCSharp {
         {
             Calendar.Selection = t;
             mSelected = t;
-            InnerItem.Selected.Text = t.ToString(Game.Config.DateOnlyFormat);
+            InnerItem.Selected.Text = Game.Model.Time.FormatDateTime(t, Game.Config.DateOnlyFormat);
             InnerItem.DropDownDrawable = Game.Resources.SpriteSheetCommon.Unity_Image_IconX_Calendar.Name;
         }
 
@@ -120,8 +120,7 @@ namespace AssemblyCSharp {
             if (date.HasValue)
             {
                 mSelected = date;
-                // Shown in the configured date format through the model's time formatter, while
-                // Select uses DateTime.ToString with the same format.
+                // Shown in the configured date format through the model's time formatter.
                 InnerItem.Selected.Text = Game.Model.Time.FormatDateTime(date.Value, Game.Config.DateOnlyFormat);
                 InnerItem.DropDownDrawable = Game.Resources.SpriteSheetCommon.Unity_Image_IconX_Calendar.Name;
 

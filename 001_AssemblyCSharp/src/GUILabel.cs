@@ -159,17 +159,16 @@ namespace AssemblyCSharp {
         public bool ToUpper { get; set; }
 
 		/// <summary>
-		/// Digit images are laid out left to right at the text height. The centring offset uses
-		/// mTextSize.y, the height, as if it were the text width.
+		/// Digit images are laid out left to right at the text height.
 		/// </summary>
 		private void DrawNumbers () {
 			float num = this.mTextSize.y;
 			float num2 = mFinalPosition.x;
 			TextAnchor textAnchor = (!(this.mLayoutConfiguration == null)) ? this.mInnerAlignment : this.mStyle.alignment;
 			if (textAnchor == TextAnchor.MiddleCenter) {
-				num2 += (this.mFinalPosition.width - this.mTextSize.y) * 0.5f;
+				num2 += (this.mFinalPosition.width - this.mTextSize.x) * 0.5f;
 			} else if (textAnchor == TextAnchor.MiddleRight) {
-				num2 += this.mFinalPosition.width - this.mTextSize.y;
+				num2 += this.mFinalPosition.width - this.mTextSize.x;
 			}
 			for (int i = 0; i < this.mText.Length; i++) {
 				char c = this.mText [i];
@@ -251,7 +250,14 @@ namespace AssemblyCSharp {
 		}
 
 		public float MeasureWidth (float height) {
-			throw new NotSupportedException ();
+			if (this.mNumberDrawables == null) {
+				return this.MessureText (this.mText).x;
+			}
+			float num = 0f;
+			for (int i = 0; i < this.mText.Length; i++) {
+				num += GameCommon.GetWidthProportionalStrech (height, this.mNumberDrawables [this.charToNumberIndex (this.mText [i])]);
+			}
+			return num;
 		}
 
 		private int charToNumberIndex (char c) {

@@ -60,8 +60,7 @@ namespace AssemblyCSharp
 				{
 					var value = mStreamingTimingDictionary[id];
 					mStreamingTimingDictionary.Remove(id);
-					// Streamer replies use the 60 s server threshold.
-					if (CheckResponseTimeInvalid(value, TimeToLogIfNoResponseFromServer))
+					if (CheckResponseTimeInvalid(value, TimeToLogIfNoMassageFromStreamer))
 					{
 						GameLogger.ReportToServer("streamer delayed", "error waiting for " + GetTimeInMs(value) + " for streamer response", GameLogger.LogLevel_LongStreamerRespond, false);
 					}
