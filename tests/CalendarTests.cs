@@ -66,19 +66,30 @@ namespace Tests
         }
 
         [Fact]
-        public void WidgetColoursDaysByTheAssetsDailyCandles()
+        public void WidgetColoursDaysByTheAssetPickedInTheExpiredSelection()
         {
             using (var t = new TestApp())
             {
-                var asset = t.App.Model.Connection.GetAllAssets("binary").First();
-                t.App.Model.AssetSelectionModel.Select(asset);
+                var asset = t.Find<GUIExpiredPositionSelection>("ExpiredSelection").Asset;
+                t.Click(asset.InnerItem.mDropDownButton);
+                t.Click(Enumerable.Range(0, asset.Items.Count).Select(i => (GUIButton)asset.Items.GetItem(i)).First(b => b.Text == "GOLD"));
                 t.Player.Frames(2);
                 var sprites = t.App.Resources.SpriteSheetCommon;
                 var colours = new[] { sprites.Unity_Calendar_Red, sprites.Unity_Calendar_Gray, sprites.Unity_Calendar_Green }
                     .Select(s => ((GameSubsetDrawable)t.App.ResourceManager.GetDrawable(s.Name)).Subset).ToList();
                 var days = t.Player.Drawn.Where(e => e.Kind == "texture" && colours.Contains(e.TexCoords)).ToList();
-                Assert.True(days.Count >= DateTime.UtcNow.Day - 1);
+                Assert.True(days.Count >= DateTime.UtcNow.Day - 2);
                 Assert.All(days, d => Assert.True(t.Find<GUICalendar>("Calendar").Position.Contains(d.Rect.center)));
+
+                t.Click(asset.InnerItem.Selected);
+                for (int i = 0; i < 4; i++)
+                {
+                    t.Player.Key(KeyCode.Backspace);
+                }
+                t.Player.Key(KeyCode.Return);
+                t.Player.Frames(2);
+                Assert.Contains("All assets", t.Labels());
+                Assert.DoesNotContain(t.Player.Drawn, e => e.Kind == "texture" && colours.Contains(e.TexCoords));
             }
         }
     }

@@ -21,13 +21,9 @@ namespace Tests
             using (var t = new TestApp())
             {
                 var birthday = t.Find<GUIBirthdayField>("Birthday");
-                birthday.IsTabEndPoint = true;
-                birthday.RequestLayout();
                 birthday.Month.Visible = false;
-                var fields = new[] { birthday.Year, birthday.Day, birthday.Year }.Select(c => c.InnerItem.Selected);
-                var separator = birthday.Children.OfType<GUIImage>().First().Position.center;
-                t.Player.Click(separator.x, separator.y);
-                foreach (var field in fields)
+                t.Click(t.Find<GUIExpiredPositionSelection>("ExpiredSelection").Asset.InnerItem.Selected);
+                foreach (var field in new[] { birthday.Year, birthday.Day }.Select(c => c.InnerItem.Selected))
                 {
                     t.Player.Key(KeyCode.Tab);
                     Assert.True(field.IsFocused);

@@ -8,7 +8,7 @@ namespace Tests
     public class StartTests
     {
         [Fact]
-        public void StartsLogsRelaysOutOnResizeAndQuitsOnEscape()
+        public void StartsLogsTabsRelaysOutOnResizeAndQuitsOnEscape()
         {
             using (var t = new TestApp())
             {
@@ -17,6 +17,17 @@ namespace Tests
                 Assert.Contains("Version: 1.0.0", log);
                 var edit = t.Label("Edit").Rect;
                 Assert.Equal(new Rect(20, 160, 100, 40), edit);
+
+                var form = t.Find<GUIFormInputErrorField>("FormField").DataInput;
+                var combo = t.Find<GUIFormInputErrorCombo>("FormCombo").DataInput.InnerItem.Selected;
+                t.Click(form);
+                t.Player.Type("abc");
+                t.Player.Key(KeyCode.Tab);
+                Assert.True(combo.IsFocused);
+                t.Player.Type("xyz");
+                Assert.Equal("abc", form.Text);
+                t.Player.Key(KeyCode.Tab);
+                Assert.True(t.Find<GUIExpiredPositionSelection>("ExpiredSelection").From.InnerItem.Selected.IsFocused);
 
                 t.Player.Resize(800, 600);
                 Assert.Equal(new Rect(20 * 800 / 1280f, 160 * 600 / 720f, 100 * 800 / 1280f, 40 * 600 / 720f), t.Label("Edit").Rect);

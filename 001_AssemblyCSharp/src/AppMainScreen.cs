@@ -2,7 +2,8 @@ namespace AssemblyCSharp
 {
     /// <summary>
     /// The app's one screen. It places one of each of the app's controls, by name, in its own
-    /// layout "Main". It has no screen to go back to, so Escape quits.
+    /// layout "Main", which Tab moves through. The asset picked in ExpiredSelection is the model's
+    /// selected asset. It has no screen to go back to, so Escape quits.
     /// </summary>
     public class AppMainScreen : GameScreenBase
     {
@@ -28,12 +29,15 @@ namespace AssemblyCSharp
         {
             var app = Game;
             var sprites = app.Resources.SpriteSheetCommon;
+            Layout.IsTabEndPoint = true;
             Layout.AddChild(new GUIImageWindow(app, "ImageWindow", sprites.Unity_Myaccount_Layout.Name));
             Layout.AddChild(new GUILayoutWindow(app, "LayoutWindow"));
             Layout.AddChild(new GUIBirthdayField(app, "Birthday"));
             Layout.AddChild(new GUIFormInputErrorField(app, "FormField"));
             Layout.AddChild(new GUIFormInputErrorCombo(app, "FormCombo"));
-            Layout.AddChild(new GUIExpiredPositionSelection(app, "ExpiredSelection"));
+            var expired = new GUIExpiredPositionSelection(app, "ExpiredSelection");
+            expired.Requery += () => app.Model.AssetSelectionModel.Select(expired.Asset.SelectedTag as AppPlatformAssetData);
+            Layout.AddChild(expired);
             var calendar = new GUICalendar(app, "Calendar", sprites.Unity_Field_Regular.Name);
             calendar.IsWidgetCalendar = true;
             calendar.Initialize();
