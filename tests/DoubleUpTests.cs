@@ -12,27 +12,32 @@ namespace Tests
             return data.binaryPositions.Cast<AppPlatformPositionBase>().Concat(data.forexPositions).Single(p => p.id == id);
         }
 
+        static GUIConfirmationDialog Dialog(TestApp t)
+        {
+            return ((AppMainScreen)t.Screen).DoubleUpDialog;
+        }
+
         [Fact]
         public void ApproveDoublesTheOpenPositionAtThePlatform()
         {
             using (var t = new TestApp())
             {
-                var view = new RecordingView<DoubleUpDialogData>();
-                var input = new TestInput();
-                var model = new SimpleDoubleUpModel(t.App.Model, view, input);
+                var dialog = Dialog(t);
+                var model = new SimpleDoubleUpModel(t.App.Model, dialog, dialog);
                 var b1 = (AppPlatformBinaryPosition)Position(t, "B1");
-                var data = new DoubleUpDialogData(b1, 1.0850m);
 
-                model.StartDoubleUp(data);
-                Assert.Equal(new[] { "open", "data" }, view.Calls);
-                Assert.Same(data, view.Data);
+                model.StartDoubleUp(new DoubleUpDialogData(b1, 1.0850m));
+                t.Player.Frames(1);
+                Assert.Equal(new[] { "Double up this position at the current rate?", "Asset", "EURUSD", "Investment", "100", "Rate", "1.0850", "Submit", "Cancel" }, t.Shown(dialog));
 
-                input.PressApprove();
-                Assert.Equal("processing processing", view.Last);
+                t.Click("Submit");
+                Assert.Equal(new[] { "Processing..." }, t.Shown(dialog));
                 t.Player.Frames(2);
-                Assert.Equal("message successfuloperation", view.Last);
+                Assert.Equal(new[] { "The operation succeeded", "Close" }, t.Shown(dialog));
                 Assert.Equal(200m, b1.amount);
                 Assert.True(b1.doubled);
+                t.Click("Close");
+                Assert.False(dialog.Window.Visible);
             }
         }
 
@@ -41,23 +46,25 @@ namespace Tests
         {
             using (var t = new TestApp())
             {
-                var view = new RecordingView<DoubleUpDialogData>();
-                var input = new TestInput();
-                var model = new SimpleDoubleUpModel(t.App.Model, view, input);
+                var dialog = Dialog(t);
+                var model = new SimpleDoubleUpModel(t.App.Model, dialog, dialog);
 
                 // Already doubled, ended, and a position of a game without double-up.
                 foreach (var id in new[] { "B2", "B3", "F1" })
                 {
                     model.StartDoubleUp(new DoubleUpDialogData(Position(t, id), 1m));
                 }
-                Assert.Empty(view.Calls);
+                t.Player.Frames(1);
+                Assert.False(dialog.Window.Visible);
+                Assert.Empty(t.Shown(dialog));
 
                 // Open by its own times, but the platform does not hold it.
                 var unknown = new AppPlatformBinaryPosition { id = "X1", amount = 10m, endDateTimestamp = 4102444800000 };
                 model.StartDoubleUp(new DoubleUpDialogData(unknown, 1m));
-                input.PressApprove();
+                t.Player.Frames(1);
+                t.Click("Submit");
                 t.Player.Frames(2);
-                Assert.Equal(new[] { "open", "data", "processing processing", "message The position is not open." }, view.Calls);
+                Assert.Equal(new[] { "The position is not open.", "Close" }, t.Shown(dialog));
                 Assert.Equal(10m, unknown.amount);
             }
         }

@@ -7,14 +7,6 @@ namespace Tests
 {
     public class PanelTests
     {
-        class EnterPanel : GUILayoutPanel
-        {
-            public EnterPanel(PrivotiaApplicationBase app, GUIButton enter) : base(app, "LayoutWindow")
-            {
-                mDefaultEnter = enter;
-            }
-        }
-
         [Fact]
         public void TabMovesToTheNextVisibleFieldAndWrapsRound()
         {
@@ -32,19 +24,20 @@ namespace Tests
         }
 
         [Fact]
-        public void EnterPressesTheDefaultButton()
+        public void EnterPressesTheDialogsApproveWhileItIsShown()
         {
             using (var t = new TestApp())
             {
-                var enter = new GUIButton(t.App, "Enter");
-                int clicks = 0;
-                enter.OnClick += () => clicks++;
-                var panel = new EnterPanel(t.App, enter);
-                Input.PressKey(KeyCode.Return);
-                panel.DoUpdate();
-                Input.EndFrame();
-                panel.DoUpdate();
-                Assert.Equal(1, clicks);
+                var dialog = ((AppMainScreen)t.Screen).TakePositionDialog;
+                int approved = 0;
+                dialog.Approve += () => approved++;
+                dialog.Open();
+                dialog.EnterDataMode(new AppTakePositionData("binary", "EURUSD", 100m, true));
+                t.Player.Key(KeyCode.Return);
+                Assert.Equal(1, approved);
+                dialog.EnterProcessingMode(t.App.NativeTerms.processing);
+                t.Player.Key(KeyCode.Return);
+                Assert.Equal(1, approved);
             }
         }
 

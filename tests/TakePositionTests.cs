@@ -6,74 +6,24 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>
-    /// A dialog that records what the model asks of it, one line a call.
-    /// </summary>
-    public class RecordingView<T> : IDataView<T>
-    {
-        public List<string> Calls = new List<string>();
-
-        public T Data { get; private set; }
-
-        public string Last
-        {
-            get { return Calls.LastOrDefault(); }
-        }
-
-        public void Open() { Calls.Add("open"); }
-
-        public void Close() { Calls.Add("close"); }
-
-        public void MessageAndClose(string message) { Calls.Add("message " + message); }
-
-        public void EnterProcessingMode(string message) { Calls.Add("processing " + message); }
-
-        public void EnterDataMode(T data)
-        {
-            Data = data;
-            Calls.Add("data");
-        }
-    }
-
-    public class RecordingCancelView : RecordingView<AppTakePositionData>, ICancelConfirmationView
-    {
-        public void EnterCancelMode(AppTakePositionData data) { Calls.Add("cancel mode " + data.CancelTime); }
-    }
-
-    /// <summary>
-    /// The user's answers, given by the test.
-    /// </summary>
-    public class TestInput : ICancelConfirmationViewInput
-    {
-        public event Action Approve;
-        public event Action Cancel;
-        public event Action CancelOperation;
-
-        public void PressApprove() { Approve(); }
-
-        public void PressCancel() { Cancel(); }
-
-        public void PressCancelOperation() { CancelOperation(); }
-    }
-
     public class TakePositionTests
     {
         sealed class Taking
         {
-            public RecordingCancelView View = new RecordingCancelView();
-            public TestInput Input = new TestInput();
-            public AppTakePositionConfirmation Confirmation;
+            public GUIConfirmationDialog Dialog;
             public AppTakePositionData Data;
             public TakePositionEventArgs Taken;
             public TakePositionEventArgs Approved;
 
-            public Taking(TestApp t, string game, string asset)
+            public Taking(TestApp t, string game, string asset, decimal amount)
             {
-                Confirmation = new AppTakePositionConfirmation(t.App.Model);
-                Confirmation.OnPositionTaken += (s, a) => Taken = a;
-                Confirmation.OnPositionFinallyApproved += (s, a) => Approved = a;
-                Data = new AppTakePositionData(game, asset, 100m, true);
-                Confirmation.StartTakePosition(Data, View, Input);
+                Dialog = ((AppMainScreen)t.Screen).TakePositionDialog;
+                var confirmation = new AppTakePositionConfirmation(t.App.Model);
+                confirmation.OnPositionTaken += (s, a) => Taken = a;
+                confirmation.OnPositionFinallyApproved += (s, a) => Approved = a;
+                Data = new AppTakePositionData(game, asset, amount, true);
+                confirmation.StartTakePosition(Data, Dialog, Dialog);
+                t.Player.Frames(1);
             }
         }
 
@@ -83,66 +33,73 @@ namespace Tests
         }
 
         [Fact]
-        public void ConfirmTakesThePositionOpensTheCancelWindowAndApprovesItAfter3Seconds()
+        public void ApproveTakesThePositionCountsTheCancelWindowDownAndApprovesItAfter3Seconds()
         {
             using (var t = new TestApp())
             {
-                var p = new Taking(t, "binary", "EURUSD");
-                Assert.Equal(new[] { "open", "data" }, p.View.Calls);
-                Assert.Same(p.Data, p.View.Data);
+                var p = new Taking(t, "binary", "EURUSD", 100m);
+                Assert.Equal(new[] { "Game", "binary", "Asset", "EURUSD", "Amount", "100", "Up or down", "Up", "Submit", "Cancel" }, t.Shown(p.Dialog));
 
-                p.Input.PressApprove();
-                Assert.Equal("processing processing", p.View.Last);
+                t.Click("Submit");
+                Assert.Equal(new[] { "Processing..." }, t.Shown(p.Dialog));
                 t.Player.Frames(2);
-
                 Assert.Contains(p.Data.Position, Held(t));
-                Assert.Equal("cancel mode 3000", p.View.Last);
+                Assert.Equal(new[] { "Seconds to cancel", "3", "Cancel" }, t.Shown(p.Dialog));
                 Assert.Same(p.Data, p.Taken.Data);
-                Assert.Null(p.Approved);
 
-                t.Player.Frames(85);
+                t.Player.Frames(40);
+                Assert.Contains("2", t.Shown(p.Dialog));
+                t.Player.Frames(43);
                 Assert.Null(p.Approved);
                 t.Player.Frames(10);
-                Assert.Equal("message successfuloperation", p.View.Last);
+                Assert.Equal(new[] { "The operation succeeded", "Close" }, t.Shown(p.Dialog));
                 Assert.Same(p.Data, p.Approved.Data);
+                t.Click("Close");
+                Assert.False(p.Dialog.Window.Visible);
+                Assert.Contains(p.Data.Position, Held(t));
             }
         }
 
         [Fact]
-        public void OperationCancelledInTheWindowCancelsThePositionAtThePlatform()
+        public void CancelInTheWindowCancelsThePositionAtThePlatform()
         {
             using (var t = new TestApp())
             {
-                var p = new Taking(t, "binary", "EURUSD");
-                p.Input.PressApprove();
+                var p = new Taking(t, "binary", "EURUSD", 100m);
+                t.Click("Submit");
                 t.Player.Frames(2);
                 var position = p.Data.Position;
                 Assert.Contains(position, Held(t));
 
-                p.Input.PressCancelOperation();
-                Assert.Equal("message canceled", p.View.Last);
+                t.Click("Cancel");
+                Assert.Equal(new[] { "Cancelled", "Close" }, t.Shown(p.Dialog));
                 t.Player.Frames(100);
-
                 Assert.DoesNotContain(position, Held(t));
                 Assert.Null(p.Approved);
-                Assert.Equal("message canceled", p.View.Last);
+                Assert.Equal(new[] { "Cancelled", "Close" }, t.Shown(p.Dialog));
             }
         }
 
         [Fact]
-        public void PlatformErrorAndUnknownGameEndInAMessage()
+        public void PlatformErrorsAndAnUnknownGameEndInAMessageAndCancelClosesTheDialog()
         {
             using (var t = new TestApp())
             {
                 var count = Held(t).Count;
-                var asset = new Taking(t, "binary", "NOSUCH");
-                asset.Input.PressApprove();
+                var zero = new Taking(t, "binary", "EURUSD", 0m);
+                t.Click("Submit");
                 t.Player.Frames(2);
-                Assert.Equal("message Unknown asset NOSUCH.", asset.View.Last);
+                Assert.Equal(new[] { "The amount must be more than 0.", "Close" }, t.Shown(zero.Dialog));
                 Assert.Equal(count, Held(t).Count);
 
-                var game = new Taking(t, "nosuchgame", "EURUSD");
-                Assert.Equal(new[] { "open", "message erroroperationfailed" }, game.View.Calls);
+                var game = new Taking(t, "nosuchgame", "EURUSD", 100m);
+                Assert.Equal(new[] { "The operation failed", "Close" }, t.Shown(game.Dialog));
+
+                var cancelled = new Taking(t, "binary", "EURUSD", 100m);
+                t.Click("Cancel");
+                t.Player.Frames(2);
+                Assert.False(cancelled.Dialog.Window.Visible);
+                Assert.Equal(count, Held(t).Count);
             }
         }
 
@@ -152,21 +109,21 @@ namespace Tests
             using (var t = new TestApp())
             {
                 t.App.Model.Connection.CustomerData.data.customers[0].cancelAbuse = true;
-                var abuse = new Taking(t, "binary", "EURUSD");
-                abuse.Input.PressApprove();
+                var abuse = new Taking(t, "binary", "EURUSD", 100m);
+                t.Click("Submit");
                 t.Player.Frames(2);
-                Assert.Equal("message successfuloperation", abuse.View.Last);
+                Assert.Equal(new[] { "The operation succeeded", "Close" }, t.Shown(abuse.Dialog));
                 Assert.Same(abuse.Data, abuse.Approved.Data);
                 Assert.Null(abuse.Taken);
                 Assert.Contains(abuse.Data.Position, Held(t));
 
                 t.App.Model.Connection.CustomerData.data.customers[0].cancelAbuse = false;
-                var slow = new Taking(t, "binary", "EURUSD");
-                slow.Input.PressApprove();
+                var slow = new Taking(t, "binary", "EURUSD", 100m);
+                t.Click("Submit");
                 // The answer comes 3 s after Confirm, more than PositionNoCancelTime (2000 ms).
                 slow.Data.TakeTime -= TimeSpan.FromSeconds(3);
                 t.Player.Frames(2);
-                Assert.Equal("message successfuloperation", slow.View.Last);
+                Assert.Equal(new[] { "The operation succeeded", "Close" }, t.Shown(slow.Dialog));
                 Assert.Same(slow.Data, slow.Approved.Data);
                 Assert.Null(slow.Taken);
             }

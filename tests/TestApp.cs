@@ -70,6 +70,25 @@ namespace Tests
             Player.Click(control.Position.center.x, control.Position.center.y);
         }
 
+        /// <summary>
+        /// Clicks the middle of the text that the last frame drew.
+        /// </summary>
+        public void Click(string text)
+        {
+            var drawn = Label(text).Rect;
+            Player.Click(drawn.center.x, drawn.center.y);
+        }
+
+        /// <summary>
+        /// The texts drawn in a dialog's window, from the window on, empty ones left out.
+        /// </summary>
+        public string[] Shown(GUIConfirmationDialog dialog)
+        {
+            var window = dialog.Window.Position;
+            return Player.Drawn.SkipWhile(e => e.Kind != "window" || !e.Rect.Equals(window))
+                .Where(e => e.Kind == "label" && e.Text.Length > 0 && window.Contains(e.Rect.center)).Select(e => e.Text).ToArray();
+        }
+
         public string[] Labels()
         {
             return Player.Drawn.Where(e => e.Kind == "label").Select(e => e.Text).ToArray();

@@ -3,13 +3,18 @@ namespace AssemblyCSharp
     /// <summary>
     /// The app's one screen. It places one of each of the app's controls, by name, in its own
     /// layout "Main", which Tab moves through. The asset picked in ExpiredSelection is the model's
-    /// selected asset. It has no screen to go back to, so Escape quits.
+    /// selected asset. Its take-position and double-up dialogs are hidden until a model opens them.
+    /// It has no screen to go back to, so Escape quits.
     /// </summary>
     public class AppMainScreen : GameScreenBase
     {
         public AppMainScreen(PrivotiaApplicationBase game) : base(game, "Main")
         {
         }
+
+        public GUIConfirmationDialog TakePositionDialog { get; private set; }
+
+        public GUIConfirmationDialog DoubleUpDialog { get; private set; }
 
         public override string LayoutName
         {
@@ -51,6 +56,8 @@ namespace AssemblyCSharp
             Layout.AddChild(new GUIExpiredLabel(app, "ExpiredLabel"));
             Layout.AddChild(new GUICaptionPanel(app, "CaptionPanel", "CaptionPanel", app.NativeTerms.downloadApp.expiredRatesCaption));
             Layout.AddChild(new GUILabelPadItem(app, "LabelPadItem", app.Resources.LabelPadItemFont));
+            Layout.AddChild((TakePositionDialog = new GUIConfirmationDialog(app, "TakePositionDialog")).Window);
+            Layout.AddChild((DoubleUpDialog = new GUIConfirmationDialog(app, "DoubleUpDialog")).Window);
         }
     }
 }

@@ -20,6 +20,9 @@ namespace AssemblyCSharp
         public string successfulOperation { get; private set; }
         public string processing { get; private set; }
         public string canceled { get; private set; }
+        public string cancel { get; private set; }
+        public string up { get; private set; }
+        public string down { get; private set; }
 
         /// <summary>
         /// Fills every term as AppPlatformDownloadTerms.FillNative does: each with its own name in

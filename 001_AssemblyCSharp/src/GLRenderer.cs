@@ -67,6 +67,19 @@ namespace AssemblyCSharp
             mPending.Add(new PendingLabel { Position = position, Text = text, Style = copy, Color = GUI.color, Matrix = GUI.matrix });
         }
 
+        /// <summary>
+        /// A window covers what was drawn before it, held-back text included, and draws its own
+        /// text at once, in the window's coordinates.
+        /// </summary>
+        public static void Window(int id, Rect position, GUI.WindowFunction func)
+        {
+            var depth = mTextDepth;
+            mTextDepth = 0;
+            Flush();
+            GUI.Window(id, position, func, string.Empty);
+            mTextDepth = depth;
+        }
+
         public static void Render(Rect position, Texture texture, Rect uv)
         {
             GUI.DrawTextureWithTexCoords(position, texture, uv);

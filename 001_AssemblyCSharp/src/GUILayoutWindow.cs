@@ -79,8 +79,9 @@ namespace AssemblyCSharp
         public override void OnLayout(Rect newPosition)
         {
             base.OnLayout(newPosition);
-            // The inner panel takes the window's full rectangle on every layout.
-            mPanel.Position = newPosition;
+            // The inner panel takes the window's full rectangle, in the window's own coordinates,
+            // on every layout.
+            mPanel.Position = new Rect(0, 0, newPosition.width, newPosition.height);
         }
 
         protected override void Update()

@@ -56,7 +56,7 @@ namespace AssemblyCSharp
         {
             mDrawn.Add(this);
             mCurrent = this;
-            GUI.Window(mId, Position, DoWindow, string.Empty);
+            GLRenderer.Window(mId, Position, DoWindow);
             mCurrent = null;
         }
 
