@@ -14,7 +14,7 @@ namespace Tests
         static void ClickCell(TestApp t, GUICalendar calendar, int index)
         {
             var panel = calendar.Children.OfType<GUICalendarPanel>().Single().Position;
-            t.Player.Click(panel.x + (index % 7 + 0.5f) * panel.width / 7, panel.y + (index / 7 + 0.5f) * panel.height / 5);
+            t.Player.Click(panel.x + (index % 7 + 0.5f) * panel.width / 7, panel.y + (index / 7 + 0.5f) * panel.height / 6);
         }
 
         static int IndexOf(DateTime month, DateTime day)
@@ -60,8 +60,21 @@ namespace Tests
                 widget.Selection = new DateTime(now.Year, now.Month, 10) - t.App.Model.Connection.Time.TimeZoneOffset;
                 t.Player.Frames(1);
                 var cells = t.Player.Drawn.Where(e => e.Kind == "label" && widget.Position.Contains(e.Rect.center)).ToList();
-                Assert.NotEqual(cells.Last(e => e.Text == "9").Color, cells.Last(e => e.Text == "10").Color);
-                Assert.Equal(cells.Last(e => e.Text == "9").Color, cells.Last(e => e.Text == "11").Color);
+                Assert.NotEqual(cells.First(e => e.Text == "9").Color, cells.First(e => e.Text == "10").Color);
+                Assert.Equal(cells.First(e => e.Text == "9").Color, cells.First(e => e.Text == "11").Color);
+
+                // A long month that starts late in the week ends in a sixth week, which can be picked.
+                t.Click(from.InnerItem.mDropDownButton);
+                t.Click(from.InnerItem.mDropDownButton);
+                var first = new DateTime(month.Year, month.Month, 1);
+                while (DateTime.DaysInMonth(first.Year, first.Month) + IndexOf(first, first) <= 35)
+                {
+                    t.Click(from.Calendar.Children.OfType<GUIButton>().First());
+                    first = first.AddMonths(-1);
+                }
+                var last = first.AddMonths(1).AddDays(-1);
+                ClickCell(t, from.Calendar, IndexOf(first, last));
+                Assert.Equal(last.ToString("yyyy-MM-dd"), from.InnerItem.Selected.Text);
             }
         }
 

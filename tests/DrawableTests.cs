@@ -49,6 +49,8 @@ namespace Tests
                 nine.Draw(new Rect(0, 0, 200, 100));
                 Assert.Empty(GUI.Drawn);
                 Assert.False(sprite.CreateMaterial(null).Start());
+                var uv = ((GameSubsetMaterial)sprite.CreateMaterial(null)).uvChange(new Rect(0, 0, 1, 1));
+                Assert.Equal(new[] { 8f, 0f, 16f, -6f }, new[] { uv.m00, uv.m03, uv.m11, uv.m13 });
             }
         }
 

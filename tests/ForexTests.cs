@@ -36,6 +36,11 @@ namespace Tests
                 Assert.False(filter.IsPositionExpired(data.Position));
                 data.Position.endDateTimestamp = data.Position.startDateTimestamp;
                 Assert.True(filter.IsPositionExpired(data.Position));
+
+                // A position without a start time is dropped, not sorted.
+                connection.CustomerData.data.forexPositions.Single(p => p.id == "F1").startDateTimestamp = null;
+                filter.FilterPositions(connection, connection.PlatformData, connection.CustomerData);
+                Assert.Equal(new[] { data.Position.id, "F3" }, filter.InternalPositions.Select(filter.PositionID));
             }
         }
 
@@ -74,6 +79,9 @@ namespace Tests
                 decimal parsed;
                 Assert.True(takeProfit.TryParseString("$75", out parsed));
                 Assert.Equal(75m, parsed);
+
+                // No stop-loss amount reaches the minimum: the take-profit steps stay at zero.
+                Assert.Equal(0m, new AppForexTakeProfitPolicy(model, rule, new AppForexStopLossPolicy(model, rule, 1m, 1000m), 0.5m).Add());
 
                 Assert.Equal(1234, new AppForexSelection(rule, 100m, 12.345m, 100).ContractSize);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using AssemblyCSharp;
 using Xunit;
 
@@ -69,6 +70,14 @@ namespace Tests
                 Assert.True(age.IsValid());
                 expiration.Apply();
                 Assert.True(expiration.IsValid());
+
+                // Checked on its own day list, the 31st of April is no date.
+                var day = GUICombobox.CreateOpenAccount(app, "Day");
+                day.Items.SetItems(ListItemCreator.FromStrings(app, Enumerable.Range(1, 31).Select(i => i.ToString()).ToArray(), app.Resources.CreateAccountComboFontWhite), false);
+                new GUIBirthdayInputValidator(app, day, birthday.Month, birthday.Year, error, 0);
+                birthday.Month.SelectAndInvoke(3);
+                day.SelectAndInvoke(30);
+                Assert.Equal("Please enter a valid birthday", error.Text);
             }
         }
     }

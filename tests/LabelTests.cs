@@ -52,6 +52,9 @@ namespace Tests
                 label.WidthWrap = true;
                 label.Text = text;
                 Assert.Equal(label.MessureText(text).x, label.ModifiedPosition.width);
+                label.BackgroundDrawableName = null;
+                label.Text = "abc";
+                Assert.Equal(label.MessureText("abc").x, label.ModifiedPosition.width);
 
                 label.WidthWrap = false;
                 label.Truncate = true;

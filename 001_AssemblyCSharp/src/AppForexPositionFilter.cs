@@ -72,9 +72,9 @@ namespace AssemblyCSharp
 
             foreach( var pos in data.data.forexPositions )
             {
-                // Positions need an end time, an id and a rule id, since expiry and lookup depend
-                // on them.
-                if ( !pos.endDateTimestamp.HasValue || pos.id == null || pos.ruleId == null  )
+                // Positions need a start and an end time, an id and a rule id, since sorting, expiry
+                // and lookup depend on them.
+                if ( !pos.startDateTimestamp.HasValue || !pos.endDateTimestamp.HasValue || pos.id == null || pos.ruleId == null  )
                 {
                     if (pos.id != null)
                         GameLogger.ErrorLog("missing arguments on position " + pos.id);
@@ -346,7 +346,7 @@ namespace AssemblyCSharp
             // maxTakeProfit 5 gives a range of 20 to 50. Both rule fields must have a value.
             mMinRange = stop * mRule.minTakeProfit.Value;
             mMaxRange = stop * mRule.maxTakeProfit.Value;
-            // A zero stop-loss gives a zero step, and the division in TrimValueAndSet then throws.
+            // A zero stop-loss gives a zero step, which leaves the value at the minimum.
             mStep = stop * mExitRateStep ;
             mCurrentValue = mMinRange;
         }
@@ -362,7 +362,7 @@ namespace AssemblyCSharp
             // Snaps a typed or stepped value down to the step grid anchored at the minimum.
             // Example: min 20, step 2, input 25 gives 2 steps, so 24. Casting to int truncates
             // toward zero, so values below the minimum round up toward it before the clamp.
-            var steps = (int) ((value - mMinRange)/ mStep);
+            var steps = mStep == 0 ? 0 : (int) ((value - mMinRange)/ mStep);
             mCurrentValue = mMinRange + steps * mStep;
             ClampValue();
             return mCurrentValue;
@@ -372,7 +372,7 @@ namespace AssemblyCSharp
             // Counts how many whole steps the take-profit sat above the old minimum, before the
             // range is rebuilt from the new stop-loss. Example: min 20, step 2, value 26 gives 3
             // steps; after stop-loss doubles, min 40, step 4, value becomes 52.
-            var currentSteps = (int)((mCurrentValue - mMinRange) / mStep);
+            var currentSteps = mStep == 0 ? 0 : (int)((mCurrentValue - mMinRange) / mStep);
             var stop = mStopLossPolicy.GetValue();
             mMinRange = stop * mRule.minTakeProfit.Value;
             mMaxRange = stop * mRule.maxTakeProfit.Value;

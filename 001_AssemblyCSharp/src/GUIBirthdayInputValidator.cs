@@ -75,11 +75,13 @@ namespace AssemblyCSharp
 			{
 				var yearStr = ((GUIButton)mYear.SelectedItem).Text;
 				// The date is built as MM/dd/yyyy and parsed with the invariant culture, so
-				// parsing does not depend on device locale.
+				// parsing does not depend on device locale. A day past the month's end does not
+				// parse and is reported as an invalid birthday.
 				string date = string.Format("{0}/{1}/{2}",month.ToString("00"),day.ToString("00"),yearStr);
-                DateTime birthday = Convert.ToDateTime(date, CultureInfo.InvariantCulture);
+                DateTime birthday;
+				bool parsed = DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out birthday);
 				// 6574 days is 18 × 365.25 = 6574.5, truncated, so it is roughly 18 years.
-				if ((DateTime.UtcNow - birthday).TotalDays >= 6574)
+				if (parsed && (DateTime.UtcNow - birthday).TotalDays >= 6574)
 				{ 
 					mError.Text = string.Empty;
 					mDay.InnerItem.BackgroundDrawable = mFieldDrawableNameNormal;
@@ -88,7 +90,7 @@ namespace AssemblyCSharp
 				}
 				else
 				{
-					mError.SetResourceText(mApp.NativeTerms.downloadApp.birthdayAgeLimit);
+					mError.SetResourceText(parsed ? mApp.NativeTerms.downloadApp.birthdayAgeLimit : mApp.NativeTerms.downloadApp.birthdayInvalid);
 					mDay.InnerItem.BackgroundDrawable = mFieldDrawableNameError;
 					mMonth.InnerItem.BackgroundDrawable = mFieldDrawableNameError;
 					mYear.InnerItem.BackgroundDrawable = mFieldDrawableNameError;

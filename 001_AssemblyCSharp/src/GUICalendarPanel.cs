@@ -5,8 +5,8 @@ using UnityEngine;
 
 namespace AssemblyCSharp {
     /// <summary>
-    /// Draws a 5-week by 7-day grid starting on a Monday and turns a click into a date. Each of the
-    /// 35 cells also holds a candle direction.
+    /// Draws a 6-week by 7-day grid starting on a Monday and turns a click into a date. Each of the
+    /// 42 cells also holds a candle direction.
     /// </summary>
     public class GUICalendarPanel : GUIComponent {
 
@@ -56,10 +56,10 @@ namespace AssemblyCSharp {
         private IGameDrawable mGrey;
 
         /// <summary>
-        /// One entry per grid cell (5×7). -1 means no candle; 0, 1 and 2 select the red, grey and
+        /// One entry per grid cell (6×7). -1 means no candle; 0, 1 and 2 select the red, grey and
         /// green backgrounds.
         /// </summary>
-        private int[] mCandleArray = new int[35];
+        private int[] mCandleArray = new int[42];
 
         public void ClearCandleArray()
         {
@@ -80,7 +80,7 @@ namespace AssemblyCSharp {
             int index = 0;
             int candelIndex = 0;
 
-            for (int iWeek = 0; iWeek < 5; ++iWeek)
+            for (int iWeek = 0; iWeek < 6; ++iWeek)
             {
                 for (int iDays = 0; iDays < 7; ++iDays)
                 {
@@ -193,7 +193,7 @@ namespace AssemblyCSharp {
             mDateMonth = date;
             var day = new DateTime(date.Year, date.Month, 1);
 
-            // The grid always starts on the Monday on or before the 1st, and shows 35 days from
+            // The grid always starts on the Monday on or before the 1st, and shows 42 days from
             // there.
             mCalendarStart = StartOfWeek(day, DayOfWeek.Monday);
         }
@@ -245,7 +245,7 @@ namespace AssemblyCSharp {
 
                 var inRect = GameCommon.GetInRectSpace(Position, MousePosition);
 
-                // inRect is expected to be in 0..1 across the panel; taking 7 columns and 5 rows
+                // inRect is expected to be in 0..1 across the panel; taking 7 columns and 6 rows
                 // turns it into a cell index.
                 int x = (int)(inRect.x * 7);
 
@@ -254,9 +254,9 @@ namespace AssemblyCSharp {
                     return;
                 }
 
-                int y = (int)(inRect.y * 5);
+                int y = (int)(inRect.y * 6);
 
-                if (y < 0 || y >= 5)
+                if (y < 0 || y >= 6)
                 {
                     return;
                 }
@@ -284,13 +284,13 @@ namespace AssemblyCSharp {
             float left = Position.x;
             float top = Position.y;
             float cellWidth = Position.width / 7;
-            float cellHeight = Position.height / 5;
+            float cellHeight = Position.height / 6;
 
             var iter = mCalendarStart;
 
             int index2 = 0;
 
-            for (int iWeek = 0; iWeek < 5; ++iWeek)
+            for (int iWeek = 0; iWeek < 6; ++iWeek)
             {
                 left = Position.x;
 

@@ -142,7 +142,7 @@ namespace AssemblyCSharp {
                 }
 
 				if(Selected && mFontInfo != null){
-					mStyle.normal.textColor = mFontInfo.color;
+					mStyle.normal.textColor = mColor;
 				}
 			}
 
@@ -228,14 +228,14 @@ namespace AssemblyCSharp {
 		public float MinWrapWidth { get; set;}
 
 		/// <summary>
-		/// Measures by setting the text temporarily and then restoring it. Assigning Text clears
-		/// any resource link, so a linked label loses its link.
+		/// Measures by setting the text temporarily and then restoring it, keeping any resource
+		/// link.
 		/// </summary>
 		public Vector2 MessureLayout (string text) {
 			string text2 = this.Text;
-			this.Text = text;
+			this.InnerSetText (text);
 			Vector2 result = new Vector2 (this.ModifiedPosition.width, this.ModifiedPosition.height);
-			this.Text = text2;
+			this.InnerSetText (text2);
 			return result;
 		}
 	
@@ -322,12 +322,12 @@ namespace AssemblyCSharp {
 				}
 				vector.x = Math.Max (vector.x, this.MinWrapWidth);
 				vector.x += num3 + num4;
-				float num5 = Game.ResourceManager.AdjustWidthDimention (this.mBackground.Width);
+				float num5 = this.mBackground == null ? 0f : Game.ResourceManager.AdjustWidthDimention (this.mBackground.Width);
 				vector.y += num + num2;
 				// Sets a minimum width that keeps the background's aspect ratio. For example, a
 				// 100x40 background at a height of 60 needs a width of at least 150, after
-				// adjusting for the device.
-				num5 = vector.y * (num5 / this.mBackground.Height);
+				// adjusting for the device. Without a background there is no minimum.
+				num5 = this.mBackground == null ? 0f : vector.y * (num5 / this.mBackground.Height);
 				vector.x = Math.Max (vector.x, num5);
 				if (this.mStyle.alignment == TextAnchor.MiddleRight ||
 					this.mStyle.alignment == TextAnchor.UpperRight ||

@@ -244,8 +244,7 @@ namespace AssemblyCSharp
 
             mLayoutRequired = false;
 
-            // The tab list is rebuilt on every layout. Focus handlers are attached again each time
-            // without being removed.
+            // The tab list is rebuilt on every layout; each field's focus handler is attached once.
             if (IsTabEndPoint) {
                 TabList = BuildTabList(this);            
             }
@@ -273,6 +272,7 @@ namespace AssemblyCSharp
                         list.Add(comp1);
                         if (comp1 is GUIField)
                         {
+                            ((GUIField)comp1).Focused-=OnTabFocused;
                             ((GUIField)comp1).Focused+=OnTabFocused;
                         }
                     }

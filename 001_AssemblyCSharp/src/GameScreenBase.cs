@@ -85,14 +85,14 @@ namespace AssemblyCSharp
 		{
 			base.Update ();
 			// Escape, which is also the Android back key, quits the app when BackScreen is null.
-			// Otherwise it returns to the previous state, or to "Main" if there is none.
+			// Otherwise it returns to the previous state, or to BackScreen if there is none.
 			if (UnityEngine.Input.GetKeyDown (KeyCode.Escape)) {
 				if (BackScreen == null) {
 					Application.Quit ();
 				} else {
 					
 					if (Game.StateMachine.PrevState == null) {
-						Game.StateMachine.SwitchState ("Main");
+						Game.StateMachine.SwitchState (BackScreen);
 					} else {
 						Game.StateMachine.SwitchState (Game.StateMachine.PrevState);
 					}

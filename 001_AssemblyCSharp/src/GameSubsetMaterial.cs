@@ -29,9 +29,9 @@ namespace AssemblyCSharp
 			var translationOriginal = Matrix4x4.TRS(new Vector3(-mUv.xMin ,-mUv.yMin),Quaternion.identity,new Vector3(1,1,1));
 			var translationRequired = Matrix4x4.TRS(new Vector3(uv.xMin, uv.yMin), Quaternion.identity,new Vector3(1,1,1));
 			var scaleRequired = Matrix4x4.Scale(new Vector3(uv.width,uv.height ,1));
-			// Only the two translations are combined; the scale matrices are built but not part of
-			// the result.
-			return translationRequired * translationOriginal;
+			// Moves the own UV rect to the origin, scales it to the unit square, then to the
+			// requested size, and moves it to the requested rect.
+			return translationRequired * scaleRequired * scaleOriginal * translationOriginal;
 		}
 
 
