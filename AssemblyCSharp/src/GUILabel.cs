@@ -162,23 +162,23 @@ namespace AssemblyCSharp {
 		/// Digit images are laid out left to right at the text height.
 		/// </summary>
 		private void DrawNumbers () {
-			float num = this.mTextSize.y;
-			float num2 = mFinalPosition.x;
-			TextAnchor textAnchor = (!(this.mLayoutConfiguration == null)) ? this.mInnerAlignment : this.mStyle.alignment;
+			float height = this.mTextSize.y;
+			float x = mFinalPosition.x;
+			TextAnchor textAnchor = (this.mLayoutConfiguration != null) ? this.mInnerAlignment : this.mStyle.alignment;
 			if (textAnchor == TextAnchor.MiddleCenter) {
-				num2 += (this.mFinalPosition.width - this.mTextSize.x) * 0.5f;
+				x += (this.mFinalPosition.width - this.mTextSize.x) * 0.5f;
 			} else if (textAnchor == TextAnchor.MiddleRight) {
-				num2 += this.mFinalPosition.width - this.mTextSize.x;
+				x += this.mFinalPosition.width - this.mTextSize.x;
 			}
 			for (int i = 0; i < this.mText.Length; i++) {
 				char c = this.mText [i];
 				// Characters map to digits 0-9 at indices 0-9, a comma to 11, and anything else to
 				// 10, so the numbers array needs at least 12 entries.
-				int num3 = this.charToNumberIndex (c);
-				float width = GameCommon.GetWidthProportionalStrech (num, this.mNumberDrawables [num3]);
-				Rect position = new Rect (num2, this.mFinalPosition.y, width, num);
-				this.mNumberDrawables [num3].Draw (position);
-				num2 += width;
+				int index = this.charToNumberIndex (c);
+				float width = GameCommon.GetWidthProportionalStrech (height, this.mNumberDrawables [index]);
+				Rect position = new Rect (x, this.mFinalPosition.y, width, height);
+				this.mNumberDrawables [index].Draw (position);
+				x += width;
 			}
 		}
 
@@ -198,13 +198,13 @@ namespace AssemblyCSharp {
 		/// no full relayout is needed.
 		/// </summary>
 		public override void Collapse (float x, float y) {
-			float num = x - this.Position.x;
-			float num2 = y - this.Position.y;
+			float dx = x - this.Position.x;
+			float dy = y - this.Position.y;
 			base.Collapse (x, y);
-			this.mFinalBackPosition.x = this.mFinalBackPosition.x + num;
-			this.mFinalBackPosition.y = this.mFinalBackPosition.y + num2;
-			this.mFinalPosition.x = this.mFinalPosition.x + num;
-			this.mFinalPosition.y = this.mFinalPosition.y + num2;
+			this.mFinalBackPosition.x += dx;
+			this.mFinalBackPosition.y += dy;
+			this.mFinalPosition.x += dx;
+			this.mFinalPosition.y += dy;
 		}
 
 		public void SetLayout(string name, bool mirror) {
@@ -232,10 +232,10 @@ namespace AssemblyCSharp {
 		/// link.
 		/// </summary>
 		public Vector2 MessureLayout (string text) {
-			string text2 = this.Text;
+			string oldText = this.Text;
 			this.InnerSetText (text);
 			Vector2 result = new Vector2 (this.ModifiedPosition.width, this.ModifiedPosition.height);
-			this.InnerSetText (text2);
+			this.InnerSetText (oldText);
 			return result;
 		}
 	
@@ -253,17 +253,17 @@ namespace AssemblyCSharp {
 			if (this.mNumberDrawables == null) {
 				return this.MessureText (this.mText).x;
 			}
-			float num = 0f;
+			float width = 0f;
 			for (int i = 0; i < this.mText.Length; i++) {
-				num += GameCommon.GetWidthProportionalStrech (height, this.mNumberDrawables [this.charToNumberIndex (this.mText [i])]);
+				width += GameCommon.GetWidthProportionalStrech (height, this.mNumberDrawables [this.charToNumberIndex (this.mText [i])]);
 			}
-			return num;
+			return width;
 		}
 
 		private int charToNumberIndex (char c) {
-			int num = (int)c - 48;
-			if (num <= 9 && num >= 0) {
-				return num;
+			int digit = c - '0';
+			if (digit <= 9 && digit >= 0) {
+				return digit;
 			}
 			if (c == ',') {
 				return 11;
@@ -279,17 +279,17 @@ namespace AssemblyCSharp {
 			if (this.mNumberDrawables == null) {
 				return this.mStyle.CalcSize (new GUIContent (this.mText));
 			}
-			float num = 0f;
-			float num2 = 0f;
+			float totalWidth = 0f;
+			float maxHeight = 0f;
 			for (int i = 0; i < this.mText.Length; i++) {
 				char c = this.mText [i];
-				int num3 = this.charToNumberIndex (c);
-				float height = Game.ResourceManager.AdjustDimention (this.mNumberDrawables [num3].Height);
-				float widthProportionalStrech = GameCommon.GetWidthProportionalStrech (height, this.mNumberDrawables [num3]);
-				num += widthProportionalStrech;
-				num2 = Math.Max (height, num2);
+				int index = this.charToNumberIndex (c);
+				float height = Game.ResourceManager.AdjustDimention (this.mNumberDrawables [index].Height);
+				float widthProportionalStrech = GameCommon.GetWidthProportionalStrech (height, this.mNumberDrawables [index]);
+				totalWidth += widthProportionalStrech;
+				maxHeight = Math.Max (height, maxHeight);
 			}
-			return this.mTextSize = new Vector2 (num, num2);
+			return this.mTextSize = new Vector2 (totalWidth, maxHeight);
 		}
 
 		/// <summary>
@@ -299,54 +299,54 @@ namespace AssemblyCSharp {
 		/// </summary>
 		private void DoWidthWrap () {
 			this.mFinalPosition = this.Position;
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = 0f;
-			float num4 = 0f;
+			float topPadding = 0f;
+			float bottomPadding = 0f;
+			float leftPadding = 0f;
+			float rightPadding = 0f;
 			if (this.mWidthWrap) {
-				Vector2 vector = this.getSize ();
+				Vector2 size = this.getSize ();
 				if (this.mLayoutConfiguration != null) {
 					Rect configurationRect = this.mLayoutConfiguration.OriginalConfiguration.GetConfigurationRect ();
 					Rect originalPosition = this.mLayoutConfiguration.GetOriginalPosition ("Label_Data");
 					// Padding is the distance from the layout bounds to the original "Label_Data"
 					// rectangle; mirroring swaps the left and right sides.
-					num = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.yMin + originalPosition.yMin));
-					num2 = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.yMax - originalPosition.yMax));
+					topPadding = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.yMin + originalPosition.yMin));
+					bottomPadding = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.yMax - originalPosition.yMax));
 					if (this.mLayoutMirror) {
-						num4 = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.xMin + originalPosition.xMin));
-						num3 = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.xMax - originalPosition.xMax));
+						rightPadding = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.xMin + originalPosition.xMin));
+						leftPadding = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.xMax - originalPosition.xMax));
 					} else {
-						num3 = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.xMin + originalPosition.xMin));
-						num4 = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.xMax - originalPosition.xMax));
+						leftPadding = Game.ResourceManager.AdjustWidthDimention ((int)(-configurationRect.xMin + originalPosition.xMin));
+						rightPadding = Game.ResourceManager.AdjustWidthDimention ((int)(configurationRect.xMax - originalPosition.xMax));
 					}
 				}
-				vector.x = Math.Max (vector.x, this.MinWrapWidth);
-				vector.x += num3 + num4;
-				float num5 = this.mBackground == null ? 0f : Game.ResourceManager.AdjustWidthDimention (this.mBackground.Width);
-				vector.y += num + num2;
+				size.x = Math.Max (size.x, this.MinWrapWidth);
+				size.x += leftPadding + rightPadding;
+				float backgroundWidth = this.mBackground == null ? 0f : Game.ResourceManager.AdjustWidthDimention (this.mBackground.Width);
+				size.y += topPadding + bottomPadding;
 				// Sets a minimum width that keeps the background's aspect ratio. For example, a
 				// 100x40 background at a height of 60 needs a width of at least 150, after
 				// adjusting for the device. Without a background there is no minimum.
-				num5 = this.mBackground == null ? 0f : vector.y * (num5 / this.mBackground.Height);
-				vector.x = Math.Max (vector.x, num5);
+				backgroundWidth = this.mBackground == null ? 0f : size.y * (backgroundWidth / this.mBackground.Height);
+				size.x = Math.Max (size.x, backgroundWidth);
 				if (this.mStyle.alignment == TextAnchor.MiddleRight ||
 					this.mStyle.alignment == TextAnchor.UpperRight ||
 					this.mStyle.alignment == TextAnchor.LowerRight) {
 					float xMax = this.mFinalPosition.xMax;
-					this.mFinalPosition.width = vector.x;
+					this.mFinalPosition.width = size.x;
 					this.mFinalPosition.x = xMax - this.mFinalPosition.width;
 				} else if (this.mStyle.alignment == TextAnchor.LowerCenter ||
 				          this.mStyle.alignment == TextAnchor.MiddleCenter ||
 				          this.mStyle.alignment == TextAnchor.UpperCenter) {
 					Vector2 center = this.mFinalPosition.center;
-					this.mFinalPosition.width = vector.x;
+					this.mFinalPosition.width = size.x;
 					this.mFinalPosition.center = center;
 				} else {
 					float xMin = this.mFinalPosition.xMin;
-					this.mFinalPosition.width = vector.x;
+					this.mFinalPosition.width = size.x;
 					this.mFinalPosition.x = xMin;
 				}
-				this.mFinalPosition.height = vector.y;
+				this.mFinalPosition.height = size.y;
 				// UpperCenter keeps the top edge; every other layout alignment centres the label
 				// vertically in Position.
 				if (this.mLayoutAlignment == TextAnchor.UpperCenter) {
@@ -358,7 +358,7 @@ namespace AssemblyCSharp {
 			mFinalBackPosition = mFinalPosition;
 			if (this.mLayoutConfiguration != null) {
 				if (this.mWidthWrap) {
-					this.mFinalPosition = GameCommon.Inset (this.mFinalBackPosition, num3, num, num4, num2);
+					this.mFinalPosition = GameCommon.Inset (this.mFinalBackPosition, leftPadding, topPadding, rightPadding, bottomPadding);
 				} else {
 					this.mFinalPosition = this.mLayoutConfiguration.GetComponentPosition ("Label_Data", this.mFinalBackPosition,
 						this.mMatcher, null, this.mLayoutMirror);
@@ -369,9 +369,9 @@ namespace AssemblyCSharp {
 		public float AdjustedFontSize {
 			get {
 				if (this.mStyle == null) {
-					return (float)this.FontSize;
+					return this.FontSize;
 				}
-				return (float)this.mStyle.fontSize;
+				return this.mStyle.fontSize;
 			}
 		}
 
@@ -510,15 +510,13 @@ namespace AssemblyCSharp {
 		/// each span.
 		/// </summary>
 		public void SetRichText (params GUITextSpan[] text) {
-			int num = 0;
-			foreach (GUITextSpan gUITextSpan in text) {
-				num += gUITextSpan.GetRtfSize ();
+			int size = 0;
+			foreach (GUITextSpan span in text) {
+				size += span.GetRtfSize ();
 			}
-			StringBuilder stringBuilder = new StringBuilder (num);
-			GUITextSpan[] array = text;
-			for (int k = 0; k < array.Length; k++) {
-				GUITextSpan gUITextSpan2 = array [k];
-				gUITextSpan2.WriteRtf (stringBuilder, Game.ResourceManager);
+			StringBuilder stringBuilder = new StringBuilder (size);
+			foreach (GUITextSpan span in text) {
+				span.WriteRtf (stringBuilder, Game.ResourceManager);
 			}
 			Text = stringBuilder.ToString ();
 		}
