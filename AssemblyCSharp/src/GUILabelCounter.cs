@@ -53,10 +53,10 @@ namespace AssemblyCSharp {
 			get {
 				// Lerp is truncated toward zero. The string is rebuilt only when the integer
 				// changes, which saves an allocation each frame.
-				int num = (int)Mathf.Lerp ((float)this.mFrom, (float)this.mTo, this.Interpolate (Time.realtimeSinceStartup - this.mStartTime));
-				if (num != this.mLastCount) {
-					this.mCurrent = num.ToString ();
-					this.mLastCount = num;
+				int count = (int)Mathf.Lerp (this.mFrom, this.mTo, this.Interpolate (Time.realtimeSinceStartup - this.mStartTime));
+				if (count != this.mLastCount) {
+					this.mCurrent = count.ToString ();
+					this.mLastCount = count;
 				}
 				return this.mCurrent;
 			}
