@@ -13,9 +13,8 @@ namespace AssemblyCSharp
         public GUIErrorLabel(PrivotiaApplicationBase app, string name) : 
             base(app, name, AppLayoutNames.Unity_Label_Error, app.Resources.SpriteSheetCommon.Unity_Image_Error_Bg.Name, true,false)
         {
-            GUIImage icon;
-            mIcon = icon = new GUIImage(app, AppLayoutNames.Unity_Image_Error, app.Resources.SpriteSheetCommon.Unity_Image_Error.Name);
-            AddChild(icon);
+            mIcon = new GUIImage(app, AppLayoutNames.Unity_Image_Error, app.Resources.SpriteSheetCommon.Unity_Image_Error.Name);
+            AddChild(mIcon);
 
             // Uses the same layout name as the panel itself, Unity_Label_Error.
             AddChild(Lable = new GUILabel(app, AppLayoutNames.Unity_Label_Error,string.Empty,app.Resources.ErrorNotificationFont));
