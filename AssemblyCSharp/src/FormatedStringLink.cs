@@ -11,7 +11,7 @@ namespace AssemblyCSharp
 		object[] mArgs;
 
 		
-		public FormatedStringLink (GameResourceManager app, string id, params object[] args) : base(app)
+		public FormatedStringLink (GameResourceManager manager, string id, params object[] args) : base(manager)
 		{
 			mId = id;
 			mArgs = args;

@@ -11,7 +11,7 @@ namespace AssemblyCSharp
 		GUITextSpan[] mSpan;
 
 		
-		public RTFStringLink (GameResourceManager app, string id, params GUITextSpan[] span) : base(app)
+		public RTFStringLink (GameResourceManager manager, string id, params GUITextSpan[] span) : base(manager)
 		{
 			mId = id;
 			mSpan = span;

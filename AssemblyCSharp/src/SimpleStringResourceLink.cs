@@ -8,15 +8,14 @@ namespace AssemblyCSharp
 		string mId;
 
 
-		public SimpleStringResourceLink (GameResourceManager app, string id) : base(app)
+		public SimpleStringResourceLink (GameResourceManager manager, string id) : base(manager)
 		{
 			mId = id;
 		}
 
 		protected override string Refresh ()
 		{
-			string val = mManager.InternalGetStringResource(mId);
-			return val;
+			return mManager.InternalGetStringResource(mId);
 		}
 	}
 }
