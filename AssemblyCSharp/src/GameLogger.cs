@@ -42,7 +42,7 @@ namespace AssemblyCSharp
         /// all server reports.
         /// </summary>
         static int mLogLevel = 1;
-        static System.Text.StringBuilder build = new System.Text.StringBuilder();
+        static System.Text.StringBuilder mSystemInfoBuilder = new System.Text.StringBuilder();
         public static void Start(PrivotiaApplication app)
         {
             if (mInstance == null)
@@ -249,12 +249,12 @@ namespace AssemblyCSharp
         {
             try
             {
-                build.Length = 0;
-                build.Append("Thread Count ");
-                build.AppendLine(GetThreadCount().ToString());
-                build.Append("Application Memory ");
-                build.AppendLine(System.GC.GetTotalMemory(false).ToString());
-                DebugLog(build.ToString());
+                mSystemInfoBuilder.Length = 0;
+                mSystemInfoBuilder.Append("Thread Count ");
+                mSystemInfoBuilder.AppendLine(GetThreadCount().ToString());
+                mSystemInfoBuilder.Append("Application Memory ");
+                mSystemInfoBuilder.AppendLine(System.GC.GetTotalMemory(false).ToString());
+                DebugLog(mSystemInfoBuilder.ToString());
             }
             catch
             {
@@ -443,10 +443,10 @@ namespace AssemblyCSharp
 
         private void ExportToFile()
         {
-            string[] arr;
-            arr = mStringToFile.Split('^');
+            string[] lines;
+            lines = mStringToFile.Split('^');
 
-            foreach (string lineToSave in arr)
+            foreach (string lineToSave in lines)
             {
                 mOutfile.WriteLine(lineToSave);
             }
