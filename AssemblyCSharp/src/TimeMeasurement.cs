@@ -32,13 +32,13 @@ namespace AssemblyCSharp
 
 		public static void Update()
 		{
-			Action act;
+			Action action;
 			// At most 10 queued actions run per Update, to limit per-frame cost; the rest wait for
 			// later frames.
 			int count = 10;
-			while((count--) > 0 && mPostQueue.TryDequeue(out act))
+			while((count--) > 0 && mPostQueue.TryDequeue(out action))
 			{
-				act();
+				action();
 			}
 		}
 
@@ -58,11 +58,11 @@ namespace AssemblyCSharp
 			mPostQueue.Enqueue(() => {
 				if (mStreamingTimingDictionary.ContainsKey(id))
 				{
-					var value = mStreamingTimingDictionary[id];
+					var sentTicks = mStreamingTimingDictionary[id];
 					mStreamingTimingDictionary.Remove(id);
-					if (CheckResponseTimeInvalid(value, TimeToLogIfNoMassageFromStreamer))
+					if (CheckResponseTimeInvalid(sentTicks, TimeToLogIfNoMassageFromStreamer))
 					{
-						GameLogger.ReportToServer("streamer delayed", "error waiting for " + GetTimeInMs(value) + " for streamer response", GameLogger.LogLevel_LongStreamerRespond, false);
+						GameLogger.ReportToServer("streamer delayed", "error waiting for " + GetTimeInMs(sentTicks) + " for streamer response", GameLogger.LogLevel_LongStreamerRespond, false);
 					}
 				}
 			});
@@ -73,11 +73,11 @@ namespace AssemblyCSharp
 			mPostQueue.Enqueue(() => {
 				if (mServerTimingDictionary.ContainsKey(id))
 				{
-					var value = mServerTimingDictionary[id];
+					var sentTicks = mServerTimingDictionary[id];
 					mServerTimingDictionary.Remove(id);
-					if (CheckResponseTimeInvalid(value, TimeToLogIfNoResponseFromServer))
+					if (CheckResponseTimeInvalid(sentTicks, TimeToLogIfNoResponseFromServer))
 					{
-						GameLogger.ReportToServer("server delayed", "error waiting for " + GetTimeInMs(value) + " seconds for server response", GameLogger.LogLevel_LongServerRespond, false);
+						GameLogger.ReportToServer("server delayed", "error waiting for " + GetTimeInMs(sentTicks) + " seconds for server response", GameLogger.LogLevel_LongServerRespond, false);
 					}
 				}
 			});
@@ -85,12 +85,12 @@ namespace AssemblyCSharp
 
 		private static void CheckServerTime()
 		{
-			foreach (var time in mServerTimingDictionary)
+			foreach (var entry in mServerTimingDictionary)
 			{
-				if (Time.time - time.Value > TimeToLogIfNoResponseFromServer)
+				if (Time.time - entry.Value > TimeToLogIfNoResponseFromServer)
 				{
 					GameLogger.ReportToServer("server delayed", "error waiting more than " + TimeToLogIfNoResponseFromServer + " seconds for server response", GameLogger.LogLevel_LongServerRespond, false);
-					mServerTimingDictionary.Remove(time.Key);
+					mServerTimingDictionary.Remove(entry.Key);
 				}
 			}
 		}
@@ -115,16 +115,16 @@ namespace AssemblyCSharp
 			});
 		}
 
-		static long GetTimeInMs(long value)
+		static long GetTimeInMs(long startTicks)
 		{
-			return (long)System.TimeSpan.FromTicks(DateTime.UtcNow.Ticks - value).TotalMilliseconds;
+			return (long)System.TimeSpan.FromTicks(DateTime.UtcNow.Ticks - startTicks).TotalMilliseconds;
 		}
 
-		private static bool CheckResponseTimeInvalid(long value, long maxTime)
+		private static bool CheckResponseTimeInvalid(long startTicks, long maxTime)
 		{
 			// A tick is 100 ns, so the threshold is maxTime*10^7; for example 60 s is 600,000,000
 			// ticks.
-			if (DateTime.UtcNow.Ticks - value  > maxTime * 1000L * 1000L * 10L) //ticks in seconds
+			if (DateTime.UtcNow.Ticks - startTicks  > maxTime * TimeSpan.TicksPerSecond) //ticks in seconds
 			{
 				return true;
 			}
