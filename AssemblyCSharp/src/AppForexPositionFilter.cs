@@ -43,30 +43,30 @@ namespace AssemblyCSharp
             var type = "regular";
             if (connection.CustomerData != null && connection.CustomerData.data != null && connection.CustomerData.data.customers != null && connection.CustomerData.data.customers.Length > 0 )
             {
-                var member = connection.CustomerData.data.customers[0];
+                var customer = connection.CustomerData.data.customers[0];
 
-                var str = member.VIPGroup;
-                if (str != null)
+                var vipGroup = customer.VIPGroup;
+                if (vipGroup != null)
                 {
-                    type = str;
+                    type = vipGroup;
                 }
             }
             type = type.ToLower();
 
             // Rules are rebuilt on every filter pass. A duplicate rule id makes Add throw.
             mForexOptions.Clear();
-            foreach( var f in platform.data.forexRules )
+            foreach( var rule in platform.data.forexRules )
             {
-                if( !f.IsValid() )
+                if( !rule.IsValid() )
                 {
-                    if( f.id != null )
-                        GameLogger.ErrorLog("Invalid forex rule from server " + f.id);
+                    if( rule.id != null )
+                        GameLogger.ErrorLog("Invalid forex rule from server " + rule.id);
                     else
                         GameLogger.ErrorLog("Invalid forex rule from server without id");
                 }
                 else
                 {
-                    mForexOptions.Add(f.id, f);
+                    mForexOptions.Add(rule.id, rule);
                 }
             }
 
@@ -120,10 +120,10 @@ namespace AssemblyCSharp
                 return true;
             }
 
-            var dt = mConnection.Time.UtcNow;
+            var now = mConnection.Time.UtcNow;
             // A position is live only strictly before its end; at the exact end time it is
             // expired.
-            if ( dt < GameCommon.UnixTimeStampToDateTime(pos.endDateTimestamp.Value) )
+            if ( now < GameCommon.UnixTimeStampToDateTime(pos.endDateTimestamp.Value) )
             {
                 return false;
             }
@@ -212,15 +212,13 @@ namespace AssemblyCSharp
             mRule = rule;
             mMainModel = mainModel;
             mFormat = GameCommon.TailDigitsToFormatOmit(2);
-            var decimals = GameCommon.StringToDecimalArray(mRule.stopLossRange);
-            decimal minimum = min;
+            var stopLossRange = GameCommon.StringToDecimalArray(mRule.stopLossRange);
             // Drops stop-loss amounts below the minimum before scaling, so the filter compares
             // unscaled values. Example: range 5,10,20 with min 10 and multiplier 2 gives 20,40.
-            this.mAmounts = Enumerable.ToArray<decimal>(Enumerable.Where<decimal>(decimals, (decimal t) => t >= minimum));
-            var arrayLength = mAmounts.Length;
-            for( var i = 0; i < arrayLength; ++i )
+            this.mAmounts = stopLossRange.Where(amount => amount >= min).ToArray();
+            for( var i = 0; i < mAmounts.Length; ++i )
             {
-                mAmounts[i] = mAmounts[i] * multiplier;
+                mAmounts[i] *= multiplier;
             }
             mIndex = 0;
             SetValue();
