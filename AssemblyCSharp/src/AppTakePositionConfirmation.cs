@@ -66,9 +66,9 @@ namespace AssemblyCSharp
             }
             if (data.Position != null)
             {
-                var sp = data.Position as ISimplePosition;
+                var simplePosition = data.Position as ISimplePosition;
                 // Only positions implementing ISimplePosition are validated; others pass through.
-                if (sp != null && !sp.IsValid())
+                if (simplePosition != null && !simplePosition.IsValid())
                 {
                     mView.MessageAndClose(MainModel.NativeTerms.errorNetworkError);
                     return;
@@ -81,13 +81,13 @@ namespace AssemblyCSharp
             }
             // Milliseconds from Confirm stamping TakeTime to this reply. If the round trip exceeded
             // PositionNoCancelTime, the cancel window is skipped and the bet is approved at once.
-            var x = (DateTime.UtcNow - data.TakeTime).TotalMilliseconds;
+            var roundTripMs = (DateTime.UtcNow - data.TakeTime).TotalMilliseconds;
             bool needConfirm = !mGame.AbuseCancel;
             if (MainModel.Config.IsCancelDisabled(mGame.GameName))
             {
                 needConfirm = false;
             }
-            if (!needConfirm || x > MainModel.Config.PositionNoCancelTime)
+            if (!needConfirm || roundTripMs > MainModel.Config.PositionNoCancelTime)
             {
                 if (OnPositionFinallyApproved != null)
                 {
