@@ -9,7 +9,7 @@ namespace AssemblyCSharp
         IPlatformConnection mConnection;
         AppForexGame mGame;
 
-        Dictionary<string, AppPlatformForexRule> mForexOptions = new Dictionary<string, AppPlatformForexRule>();
+        Dictionary<string, AppPlatformForexRule> mForexRules = new Dictionary<string, AppPlatformForexRule>();
         List<AppPlatformPositionBase> mPositions = new List<AppPlatformPositionBase>();
 
         public AppForexPositionFilter(AppForexGame game, IPlatformConnection connection)
@@ -54,7 +54,7 @@ namespace AssemblyCSharp
             type = type.ToLower();
 
             // Rules are rebuilt on every filter pass. A duplicate rule id makes Add throw.
-            mForexOptions.Clear();
+            mForexRules.Clear();
             foreach( var rule in platform.data.forexRules )
             {
                 if( !rule.IsValid() )
@@ -66,7 +66,7 @@ namespace AssemblyCSharp
                 }
                 else
                 {
-                    mForexOptions.Add(rule.id, rule);
+                    mForexRules.Add(rule.id, rule);
                 }
             }
 
@@ -86,7 +86,7 @@ namespace AssemblyCSharp
                 AppPlatformForexRule rule;
                 // Positions whose rule is missing or was rejected as invalid are skipped without
                 // logging.
-                if( !mForexOptions.TryGetValue(pos.ruleId, out rule) )
+                if( !mForexRules.TryGetValue(pos.ruleId, out rule) )
                 {
                     continue;
                 }
