@@ -131,9 +131,9 @@ namespace AssemblyCSharp
 		/// Moving a child to index 0 draws it first, so it appears underneath the others.
 		/// </summary>
 		protected void BringToBottom (GUIComponent comp) {
-			int num = mChildren.IndexOf (comp);
-			if (num != -1) {
-				this.mChildren.RemoveAt (num);
+			int index = mChildren.IndexOf (comp);
+			if (index != -1) {
+				this.mChildren.RemoveAt (index);
 				this.mChildren.Insert (0, comp);
 			}
 		}
@@ -260,20 +260,20 @@ namespace AssemblyCSharp
 
             // Components are ordered by TabIndex; a negative index excludes a component together
             // with its subtree.
-            var smallToBig = ((IGUIContainer)gui).Children.OrderBy<GUIComponent, int>(GUIComponent => GUIComponent.TabIndex);
-            foreach (GUIComponent comp1 in smallToBig)
+            var smallToBig = ((IGUIContainer)gui).Children.OrderBy(component => component.TabIndex);
+            foreach (GUIComponent child in smallToBig)
             {
-                if (comp1.TabIndex > -1) {
-                    if (comp1 is IGUIContainer) {
-                        list.AddRange(BuildTabList(comp1));
+                if (child.TabIndex > -1) {
+                    if (child is IGUIContainer) {
+                        list.AddRange(BuildTabList(child));
                     }  
                     else {
                        
-                        list.Add(comp1);
-                        if (comp1 is GUIField)
+                        list.Add(child);
+                        if (child is GUIField)
                         {
-                            ((GUIField)comp1).Focused-=OnTabFocused;
-                            ((GUIField)comp1).Focused+=OnTabFocused;
+                            ((GUIField)child).Focused-=OnTabFocused;
+                            ((GUIField)child).Focused+=OnTabFocused;
                         }
                     }
                 }
