@@ -12,7 +12,7 @@ namespace AssemblyCSharp {
     public abstract class GUIButtonBase : GUIComponent, IGUIClickable, IGUISelectionText, IGUITextEnabled, IGUIToogleClickable {
 
         private float mClickDelay = 0.25f;
-        private float mTapAccelation = 60;
+        private float mTapMaxSpeed = 60;
         private float mClickTime = 0;
         /// <summary>
         /// Pointer position recorded when a press starts; TapOnly uses it to measure how far the
@@ -255,12 +255,12 @@ namespace AssemblyCSharp {
                         {
                             if (mTapStart.HasValue)
                             {
-                                var norm = Game.Input.Position - mTapStart.Value;
-                                var speed = norm.magnitude / mClickTime;
+                                var travel = Game.Input.Position - mTapStart.Value;
+                                var speed = travel.magnitude / mClickTime;
                                 // mClickTime is over 0.5 s here and mClickDelay defaults to 0.25
                                 // s, so this condition is false with the defaults and a long
                                 // TapOnly press does not click.
-                                if (speed < mTapAccelation && mClickTime < mClickDelay)
+                                if (speed < mTapMaxSpeed && mClickTime < mClickDelay)
                                 {
                                     DoPress();
                                 }
