@@ -38,7 +38,7 @@ namespace AssemblyCSharp
 
         public float ScreenRatio
         {
-            get { return ((float)PixelsX / (float)PixelsY); }
+            get { return ((float)PixelsX / PixelsY); }
         }
 
         public Rect GetConfigurationRect()
@@ -74,16 +74,16 @@ namespace AssemblyCSharp
             return res;
         }
 
-        private static ScreenConfiguration Load(System.IO.Stream str)
+        private static ScreenConfiguration Load(System.IO.Stream stream)
         {
-            System.Xml.Serialization.XmlSerializer slz = new System.Xml.Serialization.XmlSerializer(typeof(ScreenConfiguration));
-            return (ScreenConfiguration)slz.Deserialize(str);
+            System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(ScreenConfiguration));
+            return (ScreenConfiguration)serializer.Deserialize(stream);
         }
 
-        private void SaveScreenConfiguraion(System.IO.StreamWriter str)
+        private void SaveScreenConfiguraion(System.IO.StreamWriter writer)
         {
-            System.Xml.Serialization.XmlSerializer slz = new System.Xml.Serialization.XmlSerializer(typeof(ScreenConfiguration));
-            slz.Serialize(str, this);
+            System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(ScreenConfiguration));
+            serializer.Serialize(writer, this);
         }
     }
 }
@@ -162,10 +162,10 @@ public abstract class GameBase : MonoBehaviour
     public void FinishDownloading()
     {
         UnityEngine.Debug.Log("finish loading");
-        foreach (GameObject obj in UnityEngine.Resources.LoadAll("prefabs"))
+        foreach (GameObject prefab in UnityEngine.Resources.LoadAll("prefabs"))
         {
-            UnityEngine.Debug.Log(obj.name);
-            GameObject.Instantiate(obj);
+            UnityEngine.Debug.Log(prefab.name);
+            GameObject.Instantiate(prefab);
         }
 
         Screen.orientation = ScreenOrientation.LandscapeLeft;
