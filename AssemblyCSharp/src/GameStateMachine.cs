@@ -55,11 +55,11 @@ namespace AssemblyCSharp
                 throw new DupliateStateNameException();
             }
 
-            GameState st = null;
-            if (!mStates.TryGetValue(initialStateName, out st))
+            GameState initialState = null;
+            if (!mStates.TryGetValue(initialStateName, out initialState))
                 throw new InvalidStateNameException();
 
-            mCurrentState = st;
+            mCurrentState = initialState;
         }
         /// <summary>
         /// The previous state exits before the next one enters. A null argument list is replaced by

@@ -25,9 +25,9 @@ namespace AssemblyCSharp
 			get {
 				if (Application.platform != RuntimePlatform.IPhonePlayer)
 				{
-					Vector2 val = Input.mousePosition;
-					val.y =	Screen.height -  val.y;
-					return val;
+					Vector2 position = Input.mousePosition;
+					position.y =	Screen.height -  position.y;
+					return position;
 				}
 				else
 				{
