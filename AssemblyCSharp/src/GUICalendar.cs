@@ -73,15 +73,15 @@ namespace AssemblyCSharp {
         {
             // The handler is attached on each call, so calling Initialize twice runs it twice per
             // selection change.
-            Game.Model.AssetSelectionModel.AssetSelectionChanged += obj => 
+            Game.Model.AssetSelectionModel.AssetSelectionChanged += selection => 
             {
                 if (IsWidgetCalendar)
                 {
                     AppPlatformAssetData asset = null;
 
-                    if (obj != null && obj.Data != null)
+                    if (selection != null && selection.Data != null)
                     {
-                        asset = obj.Data;
+                        asset = selection.Data;
                     }
 
                     SetAsset(asset);

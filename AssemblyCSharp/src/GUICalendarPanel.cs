@@ -84,13 +84,13 @@ namespace AssemblyCSharp {
             {
                 for (int iDays = 0; iDays < 7; ++iDays)
                 {
-                    var c = new DateTime(iter.Year, iter.Month, iter.Day, 12, 0, 0);
+                    var windowStart = new DateTime(iter.Year, iter.Month, iter.Day, 12, 0, 0);
 
                     // The window for a cell runs from noon of the previous day to noon of the
                     // cell's day.
-                    c = c.AddDays(-1);
+                    windowStart = windowStart.AddDays(-1);
 
-                    for (; candelIndex < mCandels.Count && mCandels[candelIndex].Time < c; ++candelIndex)
+                    for (; candelIndex < mCandels.Count && mCandels[candelIndex].Time < windowStart; ++candelIndex)
                     {
 
                     }
@@ -106,11 +106,11 @@ namespace AssemblyCSharp {
 
                         if (candel != null)
                         {
-                            var ff = (candel.Time - c).TotalDays;
+                            var daysAfterStart = (candel.Time - windowStart).TotalDays;
 
                             // A cell is coloured only if the first candle at or after the window
                             // start falls within one day of it.
-                            if (ff < 1)
+                            if (daysAfterStart < 1)
                             {
                                 mCandleArray[index] = mCandels[candelIndex].GetCandleDirection();
                             }
@@ -288,7 +288,7 @@ namespace AssemblyCSharp {
 
             var iter = mCalendarStart;
 
-            int index2 = 0;
+            int cellIndex = 0;
 
             for (int iWeek = 0; iWeek < 6; ++iWeek)
             {
@@ -304,24 +304,24 @@ namespace AssemblyCSharp {
                     {
                         var rect = new Rect(left, top, cellWidth, cellHeight);
 
-                        IGameDrawable up = null;
+                        IGameDrawable background = null;
 
-                        switch (mCandleArray[index2])
+                        switch (mCandleArray[cellIndex])
                         {
                             case 0:
-                                up = mRed;
+                                background = mRed;
                                 break;
                             case 1:
-                                up = mGrey;
+                                background = mGrey;
                                 break;
                             case 2:
-                                up = mGreen;
+                                background = mGreen;
                                 break;
                         }
 
-                        if (up != null)
+                        if (background != null)
                         {
-                            up.Draw(rect);
+                            background.Draw(rect);
                         }
 
                         // Only the date part is compared, so the time of day in the selection is
@@ -336,7 +336,7 @@ namespace AssemblyCSharp {
                         }
                     }
 
-                    ++index2;
+                    ++cellIndex;
                     iter = iter.AddDays(1);
                     left += cellWidth;
                 }
