@@ -114,13 +114,12 @@ namespace AssemblyCSharp
         /// </summary>
         private void ValidateDay()
         {
-            // Despite the name, this holds the number of days in the month; it stays 31 until both
-            // year and month are known.
-            int year = 31;
+            // Stays 31 until both year and month are known.
+            int daysInMonth = 31;
             if (mYear > 0 && mMonth > 0)
-                year = DateTime.DaysInMonth(mYear, mMonth);
+                daysInMonth = DateTime.DaysInMonth(mYear, mMonth);
             
-            Days = new string[year];
+            Days = new string[daysInMonth];
             int day = -1;
             // Reads the old selection before SetItems replaces the list, because the index may not
             // survive the rebuild.
@@ -134,7 +133,7 @@ namespace AssemblyCSharp
             Day.Items.SetItems(ListItemCreator.FromStrings(Game, Days, Game.Resources.CreateAccountComboFontWhite), true);
             // The old day is past the new month's end, so both the index and the shown text are
             // cleared.
-            if (day > year)
+            if (day > daysInMonth)
             {
                 Day.SelectedIndex = -1;
                 Day.InnerItem.SelectedText = string.Empty;

@@ -77,9 +77,9 @@ namespace AssemblyCSharp
 				// The date is built as MM/dd/yyyy and parsed with the invariant culture, so
 				// parsing does not depend on device locale. A day past the month's end does not
 				// parse and is reported as an invalid birthday.
-				string date = string.Format("{0}/{1}/{2}",month.ToString("00"),day.ToString("00"),yearStr);
+				string dateText = string.Format("{0}/{1}/{2}",month.ToString("00"),day.ToString("00"),yearStr);
                 DateTime birthday;
-				bool parsed = DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out birthday);
+				bool parsed = DateTime.TryParse(dateText, CultureInfo.InvariantCulture, DateTimeStyles.None, out birthday);
 				// 6574 days is 18 × 365.25 = 6574.5, truncated, so it is roughly 18 years.
 				if (parsed && (DateTime.UtcNow - birthday).TotalDays >= 6574)
 				{ 

@@ -52,17 +52,17 @@ namespace AssemblyCSharp
 			}
 			else
 			{
-				ulong num;
+				ulong parsed;
 				// ulong parsing rejects signs, spaces and dashes, and numbers longer than 20
 				// digits overflow and fail.
-				if (!ulong.TryParse(mNumber.Text, out num))
+				if (!ulong.TryParse(mNumber.Text, out parsed))
 				{
 					mError.SetResourceText(mApp.NativeTerms.mobileApps.missingCreditCardNumber);
 					if (ErrorRaised != null)
 						ErrorRaised(this,new ErrorEventArgs(mApp.NativeTerms.mobileApps.missingCreditCardNumber));
 					return;
 				}
-				if (!ulong.TryParse(mCVV.Text, out num))
+				if (!ulong.TryParse(mCVV.Text, out parsed))
 				{
 					mError.SetResourceText(mApp.NativeTerms.mobileApps.missingCVV);
 					if (ErrorRaised != null)
