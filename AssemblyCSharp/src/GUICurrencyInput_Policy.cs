@@ -24,7 +24,7 @@ namespace AssemblyCSharp
         /// The policy object currently subscribed for RefreshRequired, kept so it can be
         /// unsubscribed after the link points elsewhere.
         /// </summary>
-        private IGameMoneyChangePolicy prev = null;
+        private IGameMoneyChangePolicy mSubscribedPolicy = null;
 
         public GameObjectLink<IGameMoneyChangePolicy>._Proxy Policy
         {
@@ -40,10 +40,10 @@ namespace AssemblyCSharp
                 {
                     if (mPolicy != null)
                         mPolicy.OnObjectChanged -= PolicyLinkChanged;
-                    if (prev != null)
+                    if (mSubscribedPolicy != null)
                     {
-                        prev.RefreshRequired -= RefreshRequired;
-                        prev = null;
+                        mSubscribedPolicy.RefreshRequired -= RefreshRequired;
+                        mSubscribedPolicy = null;
                     }
                     mPolicy = value;
                     if (mPolicy != null)
@@ -52,7 +52,7 @@ namespace AssemblyCSharp
                         if (mPolicy.ProxiedObject != null)
                         {
                             mPolicy.ProxiedObject.RefreshRequired += RefreshRequired;
-                            prev = mPolicy.ProxiedObject;
+                            mSubscribedPolicy = mPolicy.ProxiedObject;
                         }
                     }
                 }
@@ -78,16 +78,16 @@ namespace AssemblyCSharp
         protected virtual void PolicyChanged()
         {
             GameLogger.DebugLog("policy changed");
-            if (prev != null)
+            if (mSubscribedPolicy != null)
             {
-                prev.RefreshRequired -= RefreshRequired;
-                prev = null;
+                mSubscribedPolicy.RefreshRequired -= RefreshRequired;
+                mSubscribedPolicy = null;
             }
             if (Policy != null && Policy.ProxiedObject != null)
             {
                 Value = Policy.ProxiedObject.GetValue();
                 Policy.ProxiedObject.RefreshRequired += RefreshRequired;
-                prev = Policy.ProxiedObject;
+                mSubscribedPolicy = Policy.ProxiedObject;
             }
             else
                 Value = 0;
