@@ -57,7 +57,7 @@ namespace AssemblyCSharp
 			VertEdgeSize = position.width * (VertEdgeSize / (2 * mDrawable.Width));
 			float HorizEdgeSize = mHorizEdgeSize * mDrawable.Width;
 			HorizEdgeSize = position.height * (HorizEdgeSize  / (2 * mDrawable.Height));
-			// Source UV rects, in the same order as the fin array: four corners, left and right
+			// Source UV rects, in the same order as the targets array: four corners, left and right
 			// edges, top and bottom edges, then the centre.
 			Rect[] tex = {new Rect(0, 0, mHorizEdgeSize, mVertEdgeSize),
 				     new Rect(0, 1 - mVertEdgeSize, mHorizEdgeSize, mVertEdgeSize),
@@ -71,7 +71,7 @@ namespace AssemblyCSharp
 			};
 			// Destination rects, relative to position, matching tex by index. If the target is
 			// smaller than two edges, the middle sizes become negative.
-			Rect[] fin = {new Rect(0,0,HorizEdgeSize,VertEdgeSize),
+			Rect[] targets = {new Rect(0,0,HorizEdgeSize,VertEdgeSize),
 				     new Rect(0,position.height - VertEdgeSize,HorizEdgeSize,VertEdgeSize),
 				     new Rect(position.width - HorizEdgeSize,0,HorizEdgeSize,VertEdgeSize),
 				     new Rect(position.width - HorizEdgeSize,position.height - VertEdgeSize,HorizEdgeSize,VertEdgeSize),
@@ -82,16 +82,16 @@ namespace AssemblyCSharp
 				     new Rect(HorizEdgeSize,VertEdgeSize,position.width - 2 * HorizEdgeSize,position.height - 2 * VertEdgeSize)
 			};
 
-			for (int i = 0 ; i < fin.Length; i++)
+			for (int i = 0 ; i < targets.Length; i++)
 			{
-				fin[i].x += position.x;
-				fin[i].y += position.y;
+				targets[i].x += position.x;
+				targets[i].y += position.y;
 				Rect fixUv = tex[i];
 				// Flips V, since the UVs here count from the top but textures sample from the
 				// bottom.
 				fixUv.y = 1 - fixUv.yMax;
 				fixUv.height = fixUv.height;
-				mDrawable.DrawSubset(fin[i]	,fixUv);
+				mDrawable.DrawSubset(targets[i]	,fixUv);
 			}
 		}
 

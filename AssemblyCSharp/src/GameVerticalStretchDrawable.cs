@@ -32,21 +32,21 @@ namespace AssemblyCSharp
 			Rect downtex = new Rect(0, 1 - mEdgeSize, 1, mEdgeSize);
 			Rect midtex = new Rect(0, mEdgeSize, 1, 1 - 2 * mEdgeSize);
 			
-			// midpos actually sits at the top of the target and receives the bottom UV band.
+			// topPos sits at the top of the target and receives the bottom UV band.
 			// Because V is flipped, that band is the top of the image.
-			Rect midpos = position;
-			midpos.height = height;
+			Rect topPos = position;
+			topPos.height = height;
 			
-			Rect uppos = position;
-			uppos.y = position.y + position.height - height;
-			uppos.height = height;
-			// downpos is the stretched middle region between the two caps, and it receives the
+			Rect bottomPos = position;
+			bottomPos.y = position.y + position.height - height;
+			bottomPos.height = height;
+			// middlePos is the stretched middle region between the two caps, and it receives the
 			// middle UV band.
-			Rect downpos = new Rect(position.xMin, position.yMin + height, position.width, position.height - 2 * height);
+			Rect middlePos = new Rect(position.xMin, position.yMin + height, position.width, position.height - 2 * height);
 
-			mDrawable.DrawSubset(midpos, downtex);
-			mDrawable.DrawSubset(uppos, uptex);
-			mDrawable.DrawSubset(downpos, midtex);
+			mDrawable.DrawSubset(topPos, downtex);
+			mDrawable.DrawSubset(bottomPos, uptex);
+			mDrawable.DrawSubset(middlePos, midtex);
 		}
 
 		public void DrawSubset (Rect position, Rect subset)
