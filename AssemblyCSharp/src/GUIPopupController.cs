@@ -61,7 +61,6 @@ namespace AssemblyCSharp
                 return;
             }
             var current = Event.current;
-            var type = current.type;
             for (int i = open.Length - 1; i >= 0; --i)
             {
                 if (open[i].Position.Contains(current.mousePosition))
@@ -76,7 +75,7 @@ namespace AssemblyCSharp
                     return;
                 }
             }
-            if (type == EventType.MouseDown)
+            if (current.type == EventType.MouseDown)
             {
                 CloseAll();
             }
