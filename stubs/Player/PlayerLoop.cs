@@ -201,10 +201,10 @@ namespace EnginePlayer
                 {
                     line += " \"" + (entry.Text ?? string.Empty).Replace("\n", "\\n") + "\"";
                 }
-                Color c = entry.Color;
-                if (c.r != 1f || c.g != 1f || c.b != 1f || c.a != 1f)
+                Color color = entry.Color;
+                if (color.r != 1f || color.g != 1f || color.b != 1f || color.a != 1f)
                 {
-                    line += " color=" + Number(c.r, "0.##") + "," + Number(c.g, "0.##") + "," + Number(c.b, "0.##") + "," + Number(c.a, "0.##");
+                    line += " color=" + Number(color.r, "0.##") + "," + Number(color.g, "0.##") + "," + Number(color.b, "0.##") + "," + Number(color.a, "0.##");
                 }
                 if (Math.Abs(entry.Rotation) > 0.01f)
                 {
@@ -320,9 +320,9 @@ namespace EnginePlayer
             }
         }
 
-        private static string Format(Rect r, string format)
+        private static string Format(Rect rect, string format)
         {
-            return Number(r.x, format) + "," + Number(r.y, format) + "," + Number(r.width, format) + "," + Number(r.height, format);
+            return Number(rect.x, format) + "," + Number(rect.y, format) + "," + Number(rect.width, format) + "," + Number(rect.height, format);
         }
 
         private static string Number(float value, string format)

@@ -33,9 +33,9 @@ namespace UnityEngine
             return copy;
         }
 
-        internal static void Register(Object obj)
+        internal static void Register(Object sceneObject)
         {
-            mRegistry.Add(obj);
+            mRegistry.Add(sceneObject);
         }
 
         // Player hook: the scene is unloaded.
