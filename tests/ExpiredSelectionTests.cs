@@ -37,9 +37,9 @@ namespace Tests
                 {
                     foreach (var part in control.Children.Where(p => p.Visible))
                     {
-                        var r = part.Position;
-                        var c = control.Position;
-                        Assert.True(r.x >= c.x - 0.01f && r.xMax <= c.xMax + 0.01f && r.y >= c.y - 0.01f && r.yMax <= c.yMax + 0.01f, control.UniqueName + "/" + part.UniqueName);
+                        var rect = part.Position;
+                        var bounds = control.Position;
+                        Assert.True(rect.x >= bounds.x - 0.01f && rect.xMax <= bounds.xMax + 0.01f && rect.y >= bounds.y - 0.01f && rect.yMax <= bounds.yMax + 0.01f, control.UniqueName + "/" + part.UniqueName);
                     }
                 }
             }

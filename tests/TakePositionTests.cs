@@ -37,26 +37,26 @@ namespace Tests
         {
             using (var t = new TestApp())
             {
-                var p = new Taking(t, "binary", "EURUSD", 100m);
-                Assert.Equal(new[] { "Game", "binary", "Asset", "EURUSD", "Amount", "100", "Up or down", "Up", "Submit", "Cancel" }, t.Shown(p.Dialog));
+                var taking = new Taking(t, "binary", "EURUSD", 100m);
+                Assert.Equal(new[] { "Game", "binary", "Asset", "EURUSD", "Amount", "100", "Up or down", "Up", "Submit", "Cancel" }, t.Shown(taking.Dialog));
 
                 t.Click("Submit");
-                Assert.Equal(new[] { "Processing..." }, t.Shown(p.Dialog));
+                Assert.Equal(new[] { "Processing..." }, t.Shown(taking.Dialog));
                 t.Player.Frames(2);
-                Assert.Contains(p.Data.Position, Held(t));
-                Assert.Equal(new[] { "Seconds to cancel", "3", "Cancel" }, t.Shown(p.Dialog));
-                Assert.Same(p.Data, p.Taken.Data);
+                Assert.Contains(taking.Data.Position, Held(t));
+                Assert.Equal(new[] { "Seconds to cancel", "3", "Cancel" }, t.Shown(taking.Dialog));
+                Assert.Same(taking.Data, taking.Taken.Data);
 
                 t.Player.Frames(40);
-                Assert.Contains("2", t.Shown(p.Dialog));
+                Assert.Contains("2", t.Shown(taking.Dialog));
                 t.Player.Frames(43);
-                Assert.Null(p.Approved);
+                Assert.Null(taking.Approved);
                 t.Player.Frames(10);
-                Assert.Equal(new[] { "The operation succeeded", "Close" }, t.Shown(p.Dialog));
-                Assert.Same(p.Data, p.Approved.Data);
+                Assert.Equal(new[] { "The operation succeeded", "Close" }, t.Shown(taking.Dialog));
+                Assert.Same(taking.Data, taking.Approved.Data);
                 t.Click("Close");
-                Assert.False(p.Dialog.Window.Visible);
-                Assert.Contains(p.Data.Position, Held(t));
+                Assert.False(taking.Dialog.Window.Visible);
+                Assert.Contains(taking.Data.Position, Held(t));
             }
         }
 
@@ -65,18 +65,18 @@ namespace Tests
         {
             using (var t = new TestApp())
             {
-                var p = new Taking(t, "binary", "EURUSD", 100m);
+                var taking = new Taking(t, "binary", "EURUSD", 100m);
                 t.Click("Submit");
                 t.Player.Frames(2);
-                var position = p.Data.Position;
+                var position = taking.Data.Position;
                 Assert.Contains(position, Held(t));
 
                 t.Click("Cancel");
-                Assert.Equal(new[] { "Cancelled", "Close" }, t.Shown(p.Dialog));
+                Assert.Equal(new[] { "Cancelled", "Close" }, t.Shown(taking.Dialog));
                 t.Player.Frames(100);
                 Assert.DoesNotContain(position, Held(t));
-                Assert.Null(p.Approved);
-                Assert.Equal(new[] { "Cancelled", "Close" }, t.Shown(p.Dialog));
+                Assert.Null(taking.Approved);
+                Assert.Equal(new[] { "Cancelled", "Close" }, t.Shown(taking.Dialog));
             }
         }
 
