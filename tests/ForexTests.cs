@@ -89,8 +89,7 @@ namespace Tests
 
         static decimal[] Steps(AppForexStopLossPolicy policy)
         {
-            var first = policy.GetValue();
-            return new[] { first, policy.Add(), policy.Add(), policy.Add() }.Distinct().ToArray();
+            return new[] { policy.GetValue(), policy.Add(), policy.Add(), policy.Add() }.Distinct().ToArray();
         }
 
         [Fact]
