@@ -63,14 +63,14 @@ namespace AssemblyCSharp
 			AddChild(Items);	
 			// TextChanged has two handlers: the filter runs first, then the selection is marked
 			// dirty so the next SelectedIndex read re-matches the typed text.
-			InnerItem.OnDropdownClick+= new EventHandler(dropDownClick);
-			Items.OnItemSelected+= new EventHandler<GameItemSelectedEventArgs>(selected);
+			InnerItem.OnDropdownClick+= dropDownClick;
+			Items.OnItemSelected+= selected;
 			
 			InnerItem.Selected.TextChanged+= new System.EventHandler(TextChanged);
-			InnerItem.Selected.DoneEditing+= new EventHandler(TextEdited);
+			InnerItem.Selected.DoneEditing+= TextEdited;
 			Items.Filter+= new System.Action<GUIScrollList.FilterItemResult>(OnFilter);
-			InnerItem.Selected.TextChanged+= new EventHandler(Edited);
-			InnerItem.Selected.Focused+= new EventHandler(OnFocused);
+			InnerItem.Selected.TextChanged+= Edited;
+			InnerItem.Selected.Focused+= OnFocused;
 		}
 		
 		private void TextEdited(object sender, EventArgs args)

@@ -27,7 +27,7 @@ namespace AssemblyCSharp
 			Caption.Alignment = TextAnchor.MiddleLeft;
 			mDropDownButton = new GUIButton(app,AppLayoutNames.Unity_Button_Dropdown,app.Resources.SpriteSheetCommon.Unity_Button_Dropdown.Name);
 			
-			mDropDownButton.OnClick+= new Action(dropdownClick);
+			mDropDownButton.OnClick+= dropdownClick;
 			
 			Selected = new GUIField(app,AppLayoutNames.Unity_Label_Selected,app.Resources.ComboboxInnerItemSelectedFont);
 			Selected.OverrideMatcher = new GameStretchMatcher();

@@ -80,12 +80,12 @@ namespace AssemblyCSharp {
 			} 
 			set{
 				if (__mLink != null){
-					__mLink.Changed -= new Action (LinkChanged);
+					__mLink.Changed -= LinkChanged;
 				}
 				__mLink = value;
 				if (__mLink != null){
 					LinkChanged ();
-					__mLink.Changed += new Action (LinkChanged);
+					__mLink.Changed += LinkChanged;
 				}
 			}
 		}

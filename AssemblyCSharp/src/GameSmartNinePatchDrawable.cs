@@ -90,7 +90,6 @@ namespace AssemblyCSharp
 				// Flips V, since the UVs here count from the top but textures sample from the
 				// bottom.
 				fixUv.y = 1 - fixUv.yMax;
-				fixUv.height = fixUv.height;
 				mDrawable.DrawSubset(targets[i]	,fixUv);
 			}
 		}

@@ -57,12 +57,12 @@ namespace AssemblyCSharp
 				mJust = false;
 			}
 			
-			if (Event.current.type == EventType.MouseDown || Event.current.type == EventType.MouseDown) {
+			if (Event.current.type == EventType.MouseDown) {
 				if (!mDown) {
 					mDown = true;
 					mJust = true;
 				}
-			} else if (Event.current.type == EventType.MouseUp || Event.current.type == EventType.MouseUp) {
+			} else if (Event.current.type == EventType.MouseUp) {
 				if (mDown) {
 					mDown = false;
 					mJust = true;
