@@ -66,9 +66,9 @@ namespace AssemblyCSharp
 			InnerItem.OnDropdownClick+= dropDownClick;
 			Items.OnItemSelected+= selected;
 			
-			InnerItem.Selected.TextChanged+= new System.EventHandler(TextChanged);
+			InnerItem.Selected.TextChanged+= TextChanged;
 			InnerItem.Selected.DoneEditing+= TextEdited;
-			Items.Filter+= new System.Action<GUIScrollList.FilterItemResult>(OnFilter);
+			Items.Filter+= OnFilter;
 			InnerItem.Selected.TextChanged+= Edited;
 			InnerItem.Selected.Focused+= OnFocused;
 		}
